@@ -74,39 +74,39 @@ namespace EvolutionFightingForSurvival
 					// chase, flee and none keep the previous move settings.
 					if ((deg2ClosestBug > 180) && (deg2ClosestBug < 330))
 					{
-						moveOption = (int)Bug.behaviorOptions.turnLeft;
+						moveOption = (int)Bug.moveOptions.Left;
 						rightTrqLevel = -1;
 					}
 					else if ((deg2ClosestBug < 180) && (deg2ClosestBug > 30))
 					{
-						moveOption = (int)Bug.behaviorOptions.turnRight;
+						moveOption = (int)Bug.moveOptions.Right;
 						rightTrqLevel = 1;
 					}
 					else
 					{
-						moveOption = (int)Bug.behaviorOptions.forward;
+						moveOption = (int)Bug.moveOptions.Up;
 						forwardThrustLevel = 1;
 					}
 					break;
 				case (int)actionOptions.flee:
 					if ((deg2ClosestBug > 0) && (deg2ClosestBug < 90))
 					{
-						moveOption = (int)Bug.behaviorOptions.turnLeft;
+						moveOption = (int)Bug.moveOptions.Left;
 						rightTrqLevel = -1;
 					}
 					else if ((deg2ClosestBug < 360) && (deg2ClosestBug > 270))
 					{
-						moveOption = (int)Bug.behaviorOptions.turnRight;
+						moveOption = (int)Bug.moveOptions.Right;
 						rightTrqLevel = 1;
 					}
 					else
 					{
-						moveOption = (int)Bug.behaviorOptions.forward;
+						moveOption = (int)Bug.moveOptions.Up;
 						forwardThrustLevel = 1;
 					}
 					break;
 				case (int)actionOptions.none:
-					moveOption = (int)Bug.behaviorOptions.noMove;
+					moveOption = (int)Bug.moveOptions.None;
 					rightTrqLevel = 0;
 					forwardThrustLevel = 0;
 					break;

@@ -239,7 +239,7 @@ namespace EvolutionFightingForSurvival
             {
                 if (appendages[i].exists)
                 {
-                    if (appendages[i].appType == (int)Appendage.appType.body)
+                    if (appendages[i].appType == (int)BugManager.partTypes.body)
                     {
                         partScale = 0.8f;
                         appendages[0].rotPosVec = bodyPosVec;
@@ -519,7 +519,7 @@ namespace EvolutionFightingForSurvival
             {
                 if (appendages[i].exists)
                 {
-                    if (appendages[i].appType == (int)Appendage.appType.body)
+                    if (appendages[i].appType == (int)BugManager.partTypes.body)
                     {
                         applyInset = false;
                     }
@@ -723,7 +723,7 @@ namespace EvolutionFightingForSurvival
             app.yToHeightRatio = yToHeightRatio;
             getBugSpecs();
             bool applyInset;
-            if (app.appType == (int)Appendage.appType.body)
+            if (app.appType == (int)BugManager.partTypes.body)
             {
                 applyInset = false;
             }
@@ -1085,33 +1085,33 @@ namespace EvolutionFightingForSurvival
                         float randNumUp = (float)randNum.Next(0, 100);
                         if (randNumUp < 20)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 25, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 25, false, -1, true);
                         }
                         else if (randNumUp < 40)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 26, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 26, false, -1, true);
                         }
                         else if (randNumUp < 60)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 27, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 27, false, -1, true);
                         }
                         else if (randNumUp < 80)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 28, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 28, false, -1, true);
                         }
                         else if (randNumUp < 100)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 30, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 30, false, -1, true);
                         }
                         else
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 31, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 31, false, -1, true);
                         }
                         isPlant = true;
                     }
                     else
                     {
-                        thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.body), 5, false, -1, true);
+                        thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 5, false, -1, true);
                     }
                     yToHeightRatio = 0;
                     heightRadius = appendages[0].textureHeight * 0.5f * appendages[0].imageScale * appendages[0].fullGrownScale.Y * appendages[0].percGrown;
@@ -1127,7 +1127,7 @@ namespace EvolutionFightingForSurvival
                 {
                     // Offspring reuse or inherit the parent's body at index 0, and the sense part
                     // goes to index 1. Later code assumes this layout.
-                    thisTexArray = addModAppendage(thisTexArray, partsChars, parentBug.appendages[0], relPosVec, (int)(Appendage.appType.body), null, false, 0, newGameComp);
+                    thisTexArray = addModAppendage(thisTexArray, partsChars, parentBug.appendages[0], relPosVec, (int)(BugManager.partTypes.body), null, false, 0, newGameComp);
                     appendages[0].rotPosVec = bodyPosVec;
                 }
                 yToHeightRatio = 1f;
@@ -1140,11 +1140,11 @@ namespace EvolutionFightingForSurvival
                 if (parentBug == null)
                 {
                     thisTexArray[0] = texJaw[0, 0];
-                    thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(Appendage.appType.sense), 7, false, -1, newGameComp);
+                    thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.mouth), 7, false, -1, newGameComp);
                 }
                 else
                 {
-                    addModAppendage(thisTexArray, partsChars, parentBug.appendages[1], relPosVec, (int)(Appendage.appType.sense), null, false, 1, newGameComp);
+                    addModAppendage(thisTexArray, partsChars, parentBug.appendages[1], relPosVec, (int)(BugManager.partTypes.mouth), null, false, 1, newGameComp);
                     appendages[1].exists = true;
                 }
                 // Plants keep a slot at index 1 but hide it, so the pair indices from 2 onward
@@ -1345,7 +1345,7 @@ namespace EvolutionFightingForSurvival
             float growScale2;
             float randPlusMinusYod;
             float newAppSc;
-            if (appType == (int)Appendage.appType.body)
+            if (appType == (int)BugManager.partTypes.body)
             {
                 growScale2 = 0.9f;
             }

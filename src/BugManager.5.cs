@@ -186,7 +186,7 @@ namespace EvolutionFightingForSurvival
 
             // Slot type is ANTENNA while the texture index is scorpionTail. The four bools are
             // passed in the same order for every part, so keep that order when editing.
-            partsChars.Add(new PartChars((Int32)BODYPART.ANTENNA, (Int32)texInd.scorpionTail, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.attack, (Int32)partOpts.scorpionTail, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, false,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -354,7 +354,7 @@ namespace EvolutionFightingForSurvival
             isPlant = false;
 
 
-            partsChars.Add(new PartChars((Int32)BODYPART.ANTENNA, (Int32)texInd.scorpionTailBigSpike, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.attack, (Int32)partOpts.scorpionTailBigSpike, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, false,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -439,7 +439,7 @@ namespace EvolutionFightingForSurvival
             isPlant = false;
 
 
-            partsChars.Add(new PartChars((Int32)BODYPART.BASEPART, (Int32)texInd.armor, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.defend, (Int32)partOpts.armor, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, false,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -526,7 +526,7 @@ namespace EvolutionFightingForSurvival
 
             // Unlike the other parts, the first and third bools are true here. Their meaning is
             // defined by the PartChars constructor.
-            partsChars.Add(new PartChars((Int32)BODYPART.ANTENNA, (Int32)texInd.crabHand, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.attack, (Int32)partOpts.bigCrabClaw, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, true, false, true, false,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -608,8 +608,8 @@ namespace EvolutionFightingForSurvival
             isPlant = true; // note that this is a plant so it can be set correctly with plants
 
 
-            // The last bool is true only for plants, together with isPlant and BODYPART.PLANT.
-            partsChars.Add(new PartChars((Int32)BODYPART.PLANT, (Int32)texInd.plant1, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            // The last bool is true only for plants, together with isPlant and partTypes.body.
+            partsChars.Add(new PartChars((Int32)partTypes.body, (Int32)partOpts.Plant1, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, true,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -682,7 +682,7 @@ namespace EvolutionFightingForSurvival
 
 
             // A literal 0f is passed for thrustDeg; the value is the same as the field.
-            partsChars.Add(new PartChars((Int32)BODYPART.PLANT, (Int32)texInd.plant2, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.body, (Int32)partOpts.Algae1, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, true,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -756,7 +756,7 @@ namespace EvolutionFightingForSurvival
             isPlant = true; // note that this is a plant so it can be set correctly with plants
 
 
-            partsChars.Add(new PartChars((Int32)BODYPART.PLANT, (Int32)texInd.plant3, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.body, (Int32)partOpts.strangePlant1, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, true,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -828,7 +828,7 @@ namespace EvolutionFightingForSurvival
             isPlant = true; // note that this is a plant so it can be set correctly with plants
 
 
-            partsChars.Add(new PartChars((Int32)BODYPART.PLANT, (Int32)texInd.plant4, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.body, (Int32)partOpts.yellowPlant, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, true,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -900,7 +900,7 @@ namespace EvolutionFightingForSurvival
             isPlant = true; // note that this is a plant so it can be set correctly with plants
 
 
-            partsChars.Add(new PartChars((Int32)BODYPART.PLANT, (Int32)texInd.plant5, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.body, (Int32)partOpts.bluePlant, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, true,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,
@@ -972,7 +972,7 @@ namespace EvolutionFightingForSurvival
             isPlant = true; // note that this is a plant so it can be set correctly with plants
 
 
-            partsChars.Add(new PartChars((Int32)BODYPART.PLANT, (Int32)texInd.plant6, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((Int32)partTypes.body, (Int32)partOpts.otherBluePlant, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, true,
                                          nomDragCoef, activatedDragCoef,
                                          soundEffect, soundStartFrameInd, destroySoundEffect,

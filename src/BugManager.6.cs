@@ -398,7 +398,7 @@ namespace EvolutionFightingForSurvival
                                             if (Math.Abs(appCheckPos.X) < closeSide)
                                             {
                                                 if (bugs[thisBugInd].appendages[j].eatMeatRateCoef > 0 |
-                                                    bugs[thisBugInd].appendages[j].appType == (int)appType.sensor)
+                                                    bugs[thisBugInd].appendages[j].appType == (int)partTypes.mouth)
                                                 {
                                                     bugs[thisBugInd].appendages[j].cyclingAnimation = true;                                                   
                                                 }
@@ -471,8 +471,8 @@ namespace EvolutionFightingForSurvival
                                                         // Legs never take part in
                                                         // appendage-against-appendage contact. They only
                                                         // reach the body test above.
-                                                        if (!(bugs[thisBugInd].appendages[j].appType == (int)appType.leg) &
-                                                            !(bugs[i].appendages[k].appType == (int)appType.leg))
+                                                        if (!(bugs[thisBugInd].appendages[j].appType == (int)partTypes.movement) &
+                                                            !(bugs[i].appendages[k].appType == (int)partTypes.movement))
                                                         {
                                                             thisFam = bugs[thisBugInd].familyNum;
                                                             thatFam = bugs[i].familyNum;
@@ -481,7 +481,7 @@ namespace EvolutionFightingForSurvival
                                                             if (originDist < contactDist)
                                                             {
                                                                 if (bugs[thisBugInd].appendages[j].eatMeatRateCoef > 0 |
-                                                                    bugs[thisBugInd].appendages[j].appType == (int)appType.sensor)
+                                                                    bugs[thisBugInd].appendages[j].appType == (int)partTypes.mouth)
                                                                 {
                                                                     bugs[thisBugInd].appendages[j].cyclingAnimation = true;                                                                   
                                                                 }

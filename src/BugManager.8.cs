@@ -277,7 +277,7 @@ namespace EvolutionFightingForSurvival
             // Their X is fixed for all rows; only Y follows the selected row.
             rightArrowPos.X = textFogPos.X+textFogTexture.Width*textFogScale*0.8f;
             keyDrawPos.X = textFogPos.X + textFogTexture.Width * textFogScale * 0.2f-plusKeyTexture.Width*keyArrowScale;
-            if (modOption==userPartModOption.selection)
+            if (modOption==userPartModOption.partchoice)
             {
                 
                 textColor = selectColor;

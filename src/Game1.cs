@@ -521,7 +521,7 @@ namespace EvolutionFightingForSurvival
                         }
                     }
                     else if ((lastKeyPressed == Keys.Right ) && (curGameState == GameState.settings) &&
-                        (startScreen.gameSettingHighlighted == StartScreen.GameSettingOptions.maxNumBugs) 
+                        (startScreen.gameSettingHighlighted == StartScreen.GameSettingOptions.numOrgs) 
                         && startScreen.gameSettingsMode)
                     {
                         // Each setting moves in fixed steps and is clamped to its range, with a
@@ -541,7 +541,7 @@ namespace EvolutionFightingForSurvival
                     }
                     
                     else if ((lastKeyPressed == Keys.Left) && (curGameState == GameState.settings) &&
-                        (startScreen.gameSettingHighlighted == StartScreen.GameSettingOptions.maxNumBugs) &&
+                        (startScreen.gameSettingHighlighted == StartScreen.GameSettingOptions.numOrgs) &&
                         startScreen.gameSettingsMode)
                     {
                         startScreen.maxNumBugs -= maxNumBugIncr;
