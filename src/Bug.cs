@@ -1129,6 +1129,8 @@ namespace EvolutionFightingForSurvival
                     // goes to index 1. Later code assumes this layout.
                     thisTexArray = addModAppendage(thisTexArray, partsChars, parentBug.appendages[0], relPosVec, (int)(BugManager.partTypes.body), null, false, 0, newGameComp);
                     appendages[0].rotPosVec = bodyPosVec;
+                    // A rebuilt body starts at 30 percent grown, like a new one, before limbs are placed on it.
+                    appendages[0].percGrown = 0.3f;
                 }
                 yToHeightRatio = 1f;
 
@@ -1168,8 +1170,11 @@ namespace EvolutionFightingForSurvival
                 // Side parts are handled as mirrored pairs at i and i + 1. Slots beyond
                 // numAppendages are still created but marked as not existing, which keeps indices
                 // matching between parent and child.
-                for (int i = 2; i < maxNumAppendages; i = i + 2)
+                // Slots up to index 9 are always built, since the level presets fill four pairs.
+                for (int i = 2; i < Math.Max(maxNumAppendages, 10); i = i + 2)
                 {
+                    // Slots from maxNumAppendages on are rebuilt from the parent's and never exist.
+                    bool presetOnlySlot = i >= maxNumAppendages;
                     bool exceededParentBugApps = false;
                     if (parentBug != null)
                     {
@@ -1180,7 +1185,7 @@ namespace EvolutionFightingForSurvival
                             exceededParentBugApps = true;
                         }
                     }
-                    if (parentBug == null || exceededParentBugApps || i > numAppendages)
+                    if (parentBug == null || exceededParentBugApps || (i > numAppendages && !presetOnlySlot))
                     {
                         if (i == 2)
                         {
@@ -1210,7 +1215,7 @@ namespace EvolutionFightingForSurvival
                     {
                         thisTexArray = addModAppendage(thisTexArray, partsChars, parentBug.appendages[i], null, null, null, true, i, newGameComp);
                     }
-                    if (i > numAppendages)
+                    if (i > numAppendages || presetOnlySlot)
                     {
                         appendages[i].exists = false;
                         appendages[i + 1].exists = false;

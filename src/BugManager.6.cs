@@ -894,6 +894,7 @@ namespace EvolutionFightingForSurvival
                                 bugs[j].unInitalized = true;
                                 bugs[j].createBug(bugs[0], true, false, false);
                                 bugs[j].maxFood = bugs[0].maxFood;
+                                bugs[j].food = bugs[j].maxFood * bugs[j].appendages[0].percGrown;
                                 bugs[j].Update(gameTime);
                                 bugs[j].isPlant = false;
                                 bugs[j].bodyPosVec.X = randNum.Next(0, (int)worldSize.X);
