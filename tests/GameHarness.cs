@@ -74,6 +74,61 @@ namespace GameTests
             Frames(200);
         }
 
+        /// <summary>From the menu's first row, Enter on Settings.</summary>
+        public void OpenSettings()
+        {
+            Press(Keys.Up, Keys.Enter);
+        }
+
+        /// <summary>Down to Save &amp; Exit, Enter, then Down to New Game.</summary>
+        public void LeaveSettings()
+        {
+            while (Start.gameSettingHighlighted != StartScreen.GameSettingOptions.exitGameSettings)
+                Press(Keys.Down);
+            Press(Keys.Enter, Keys.Down);
+        }
+
+        /// <summary>
+        /// Sets food to 0, so the game removes these creatures. One that eats in the same frame
+        /// keeps living, so this repeats until the condition holds.
+        /// </summary>
+        public void Starve(Func<IEnumerable<Bug>> creatures, Func<bool> done, int frames = 10)
+        {
+            for (int i = 0; i < frames && !done(); i++)
+            {
+                foreach (Bug bug in creatures())
+                    bug.food = 0;
+                Frames(1);
+            }
+        }
+
+        /// <summary>
+        /// Takes every rival animal out of the sea. A win counts only after the three seconds of
+        /// grace that follow the last, so this goes on until the level rises.
+        /// </summary>
+        public void StarveRivals()
+        {
+            int level = Level;
+            Starve(() => Bugs.bugs.Where(bug => bug.exists && bug.familyNum != 0 && !bug.isPlant), () => Level != level, 300);
+        }
+
+        /// <summary>
+        /// Sets up what a minute of feeding leads to: the parent full grown with surplus food, and
+        /// a rival starved away to free a slot. Returns the baby born into that slot.
+        /// </summary>
+        public Bug GiveBirth(Bug parent)
+        {
+            Bug freed = Bugs.bugs.Last(bug => bug.exists && bug.familyNum != 0 && !bug.isPlant);
+            Starve(() => new[] { freed }, () => !freed.exists);
+            parent.appendages[0].percGrown = 1;
+            parent.food = parent.maxFood * 2;
+            Frames(2);
+            Assert.True(freed.exists);
+            return freed;
+        }
+
+        public int Level => (int)Private(Bugs, "level");
+
         public bool Exiting => (int)Private(Private(Game, "Platform"), "_isExiting") > 0;
 
         public static object Private(object owner, string name)
@@ -85,11 +140,6 @@ namespace GameTests
                     return field.GetValue(owner);
             }
             throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        public static void SetPrivate(object owner, string name, object value)
-        {
-            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, value);
         }
 
         public void Dispose()
