@@ -184,7 +184,7 @@ namespace EvolutionFightingForSurvival
             isPlant = false;
 
 
-            // Slot type is ANTENNA while the texture index is scorpionTail. The four bools are
+            // Slot type is partTypes.attack while the part option is scorpionTail. The four bools are
             // passed in the same order for every part, so keep that order when editing.
             partsChars.Add(new PartChars((Int32)partTypes.attack, (Int32)partOpts.scorpionTail, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                                          framesPerSec, part2ImageScalar, imageScale, false, false, false, false,
@@ -368,7 +368,7 @@ namespace EvolutionFightingForSurvival
 
 
         /// <summary>
-        /// Armour is a BASEPART with one frame, so it needs a single attack position in one list
+        /// Armour is a partTypes.defend part with one frame, so it needs a single attack position in one list
         /// entry. It is heavy, with mass per pixel 3.
         /// </summary>
         private void defineArmor(ContentManager contentManager)
