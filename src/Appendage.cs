@@ -494,6 +494,7 @@ namespace EvolutionFightingForSurvival
             foreach (Vector2 curContactCenter in contactCenter)
             {
                 prevContactCenter[contactCentersInd] = curContactCenter;
+                contactCentersInd++;
             }
             //end Logic for removing appendage
         }

@@ -822,6 +822,8 @@ namespace EvolutionFightingForSurvival
             // This is the thin-plate inertia formula, m(h² + w²)/12, using the body's current
             // grown dimensions.
             rotInertia = (float)(1 /( 12f ) * mass * (bodyHeight * bodyHeight + bodyWidth * bodyWidth));
+            // The total is summed again below from the masses updateGrowthChars has just set.
+            mass = 0;
             maxAttack = 0;
             maxDefend = 0;
             maxAttackLength = 0;
@@ -1591,8 +1593,8 @@ namespace EvolutionFightingForSurvival
                 {
                     if (forwardThrustLevel > 0)
                     {
-                        thrustPotentialY = -appendages[i].forwardThrustY + thrustPotentialY * forwardThrustLevel;
-                        thrustPotentialX = -appendages[i].forwardThrustX + thrustPotentialX * forwardThrustLevel;
+                        thrustPotentialY = -appendages[i].forwardThrustY * forwardThrustLevel + thrustPotentialY;
+                        thrustPotentialX = -appendages[i].forwardThrustX * forwardThrustLevel + thrustPotentialX;
                     }
                     else
                     {

@@ -359,12 +359,12 @@ namespace EvolutionFightingForSurvival
       attackRadiusPerc = new float[3];
       attackRadiusPerc[0] = 0.2f;
       attackRadiusPerc[1] = 0.8f;
-      attackRadiusPerc[1] = 0.4f;
+      attackRadiusPerc[2] = 0.4f;
 
       attackStrength = new int[3];
       attackStrength[0] = 20;
       attackStrength[1] = -1;
-      attackStrength[0] = 35;
+      attackStrength[2] = 35;
 
       maxHealth = 40;
 

@@ -219,11 +219,10 @@ namespace EvolutionFightingForSurvival
                 }
                 if (readyToReporduce)
                 {
-                    // The living count goes up before a free slot is known.
-                    livingBugCount++;
                     bool foundOpenBug = findBugInd();
                     if (foundOpenBug)
                     {
+                        livingBugCount++;
                         bugs[babyBugInd].unInitalized = true;
                         // When the player's own bug reproduces while a new-bug choice is already
                         // pending, the second createBug flag is false. Every other birth passes
@@ -392,8 +391,8 @@ namespace EvolutionFightingForSurvival
                                             // contact point's Y offset. The contact counts as a
                                             // body hit when its X offset is inside this.
                                             closeSide = (float)Math.Sqrt(
-                                                (bugs[i].widthRadius * bugs[i].widthRadius)) * 
-                                                (1 - appCheckPos.Y * appCheckPos.Y / (bugs[i].heightRadius * bugs[i].heightRadius));
+                                                (bugs[i].widthRadius * bugs[i].widthRadius) * 
+                                                (1 - appCheckPos.Y * appCheckPos.Y / (bugs[i].heightRadius * bugs[i].heightRadius)));
                                             //should work for eyes too even though not circular because in body reference frame
                                             if (Math.Abs(appCheckPos.X) < closeSide)
                                             {
@@ -991,14 +990,14 @@ namespace EvolutionFightingForSurvival
             }
         }
         /// <summary>
-        /// A new sound instance is made on every call, so Stop acts on that new instance. The intro
-        /// loops only if it is not already playing and the player has never had a live bug.
+        /// A new sound instance is made only to play, so Stop acts on the instance that plays. The
+        /// intro loops only if it is not already playing and the player has never had a live bug.
         /// </summary>
         public void playStopIntro(bool playIntro)
         {
-            introSoundInstance = introSound.CreateInstance();
             if (playIntro & !introPlaying & !playerWasAlive)
             {
+                introSoundInstance = introSound.CreateInstance();
                 introSoundInstance.IsLooped = true;
                 introSoundInstance.Play();
                 introPlaying = true;

@@ -183,7 +183,7 @@ namespace EvolutionFightingForSurvival
      
                 // numAttackRelPos starts at 1 and goes up only when j moves on, so it ends as
                 // min(AttackRelPos.Count, 5). Example: 2 sets give 2 and 9 sets give 5.
-                if ( j < AttackRelPos.Count - 1)
+                if ( j < AttackRelPos.Count - 1 && i < maxNumAttackRelPos - 1)
                 {
                     j++;
                     numAttackRelPos++;

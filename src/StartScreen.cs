@@ -330,15 +330,14 @@ namespace EvolutionFightingForSurvival
 
        
         /// <summary>
-        /// Each call creates a new sound instance and stores it in introSoundInstance. Play loops
-        /// it, and Stop acts on the newly created instance.
+        /// Play creates a new sound instance, stores it in introSoundInstance and loops it; Stop
+        /// acts on that stored instance.
         /// </summary>
         public void playStopIntro(bool playIntro)
         {
-            introSoundInstance = introSound.CreateInstance();
-
             if (playIntro)
             {
+                introSoundInstance = introSound.CreateInstance();
                 introSoundInstance.IsLooped = true;
                 introSoundInstance.Play();
             }

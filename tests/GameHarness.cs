@@ -131,13 +131,20 @@ namespace GameTests
 
         public bool Exiting => (int)Private(Private(Game, "Platform"), "_isExiting") > 0;
 
-        public static object Private(object owner, string name)
+        public static object Private(object owner, string name) => Field(owner, name).GetValue(owner);
+
+        public static void SetPrivate(object owner, string name, object value) => Field(owner, name).SetValue(owner, value);
+
+        public static object CallPrivate(object owner, string name, params object[] args) =>
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+
+        static FieldInfo Field(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
             {
                 FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
                 if (field != null)
-                    return field.GetValue(owner);
+                    return field;
             }
             throw new MissingFieldException(owner.GetType().Name, name);
         }

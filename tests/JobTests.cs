@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using EvolutionFightingForSurvival;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -29,6 +30,12 @@ namespace GameTests
                 Assert.Equal(StartScreen.menuOptions.gameSettings, h.Start.menuOptHighlighted);
                 h.Press(Keys.Up, Keys.Up);
                 Assert.Equal(StartScreen.menuOptions.quit, h.Start.menuOptHighlighted);
+
+                // Stopping the intro stops the instance that loops.
+                SoundEffectInstance intro = h.Start.introSoundInstance;
+                Assert.Equal(SoundState.Playing, intro.State);
+                h.Start.playStopIntro(false);
+                Assert.Equal(SoundState.Stopped, intro.State);
 
                 Assert.False(h.Exiting);
                 h.Press(Keys.Q);
@@ -110,6 +117,10 @@ namespace GameTests
                 Assert.All(h.Bugs.bugs, bug => Assert.True(bug.appendages[0].exists));
                 Assert.True(h.Bugs.askPlayerIfWantsNewBug);
                 Assert.Equal(Game1.GameState.chooseBug, h.Game.curGameState);
+
+                PartChars tongue = h.Bugs.partsChars.Single(part => part.partName == "Snapping Tongue");
+                Assert.Equal(new[] { 20, -1, 35, 35, 35 }, tongue.attackStrength);
+                Assert.Equal(new[] { 0.2f, 0.8f, 0.4f, 0.4f, 0.4f }, tongue.attackRadius);
             }
         }
 
@@ -336,6 +347,13 @@ namespace GameTests
                 h.Bugs.bugs[0].alive = false;
                 h.Frames(2);
                 Assert.True((bool)GameHarness.Private(h.Bugs, "gameOver"));
+
+                // The intro may loop once the player's creature is gone; stopping it stops that loop.
+                h.Bugs.playStopIntro(true);
+                var intro = (SoundEffectInstance)GameHarness.Private(h.Bugs, "introSoundInstance");
+                Assert.Equal(SoundState.Playing, intro.State);
+                h.Bugs.playStopIntro(false);
+                Assert.Equal(SoundState.Stopped, intro.State);
 
                 h.Press(Keys.B);
                 h.Frames(30);

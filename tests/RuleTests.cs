@@ -29,6 +29,10 @@ namespace GameTests
             Assert.Equal(64, part.frameHeight);
 
             Assert.Equal(0, Part(new[] { 1 }, new List<Vector2[]> { new[] { a } }, new[] { 1f }, 0).frameHeight);
+
+            // More sets than the five kept count as the five.
+            var six = Enumerable.Repeat(new[] { a }, 6).ToList();
+            Assert.Equal(5, Part(new int[6], six, new float[6], 4).numAttackRelPos);
         }
 
         static Bug Creature(Vector2 pos, float rotationDeg, float maxAttack)
@@ -74,6 +78,82 @@ namespace GameTests
 
             Assert.Equal((int)move, brain.moveOption);
             Assert.Equal(torque, brain.rightTrqLevel);
+        }
+
+        [Fact]
+        public void BodyCountsEachPartsMassOnceAndScalesEachPartsThrustByTheLevel()
+        {
+            using (var h = new GameHarness())
+            {
+                h.NewGame();
+                Bug bug = h.Bugs.bugs[0];
+                var parts = bug.appendages.Where(app => app.exists).ToList();
+
+                bug.updateMassAndInertia();
+                Assert.Equal(1f, (float)GameHarness.Private(bug, "mass") / parts.Sum(app => app.mass), 4);
+
+                parts.ForEach(app => app.forwardThrustY = 1);
+                bug.forwardThrustLevel = 0.5f;
+                bug.updateThrustNTorque();
+                Assert.Equal(-0.5f * parts.Count, bug.thrustPotentialY, 4);
+            }
+        }
+
+        [Fact]
+        public void AReadyCreatureWithNoFreeSlotLeavesTheLivingCount()
+        {
+            using (var h = new GameHarness())
+            {
+                h.NewGame();
+                BugManager world = h.Bugs;
+                Assert.All(world.bugs, bug => Assert.True(bug.exists));
+                Bug parent = world.bugs[1];
+                parent.appendages[0].percGrown = 1;
+                parent.food = parent.maxFood * 2;
+                // Set up a living count below the number of slots, all of which are taken.
+                GameHarness.SetPrivate(world, "livingBugCount", world.bugs.Count - 1);
+
+                GameHarness.CallPrivate(world, "reproduce", new GameTime());
+
+                Assert.Equal(world.bugs.Count - 1, (int)GameHarness.Private(world, "livingBugCount"));
+                Assert.Equal(parent.maxFood * 2, parent.food);
+            }
+        }
+
+        [Fact]
+        public void ContactsHitTheWholeBodyOutlineAndEachPointKeepsItsLastPosition()
+        {
+            using (var h = new GameHarness())
+            {
+                h.Play();
+                BugManager world = h.Bugs;
+                Bug attacker = world.bugs[0];
+                Bug target = world.bugs.First(bug => bug.alive && bug.familyNum != 0 && !bug.isPlant);
+                // Set the two apart from the rest, the target facing up, and only one contact point
+                // of the attacker's part, inside the target's outline: at 0.8 of its half-height the
+                // outline's half-width is 0.6 of the widest.
+                Vector2 far = new Vector2(1e6f, 1e6f);
+                attacker.bodyPosVec = target.bodyPosVec = far;
+                target.rotationDeg = 0;
+                foreach (Appendage app in attacker.appendages.Concat(target.appendages))
+                    app.contactCenter = app.prevContactCenter = new Vector2[0];
+                target.appendages[0].contactCenter = new[] { far * 2 };
+                Appendage part = attacker.appendages.First(app => app.exists && app.attackStrength[0] > 0);
+                Vector2 inside = far + new Vector2(0.5f * target.widthRadius, 0.8f * target.heightRadius);
+                part.contactCenter = part.prevContactCenter = new[] { inside };
+                float health = target.appendages[0].curHealth;
+                GameHarness.SetPrivate(world, "thisBugInd", 0);
+
+                GameHarness.CallPrivate(world, "checkCollisions", new GameTime(), 0.02f, -1);
+
+                Assert.True(target.appendages[0].curHealth < health);
+
+                Vector2[] points = { new Vector2(1, 2), new Vector2(3, 4) };
+                part.contactCenter = points;
+                part.prevContactCenter = new Vector2[2];
+                part.update(System.TimeSpan.Zero);
+                Assert.Equal(points, part.prevContactCenter);
+            }
         }
 
         [Fact]
