@@ -632,15 +632,19 @@ namespace EvolutionFightingForSurvival
                 providesTrqRight = false;
             }
 
-            // These two flags are only ever set true here, never cleared, so once a part has
-            // provided thrust it keeps reporting it after later recalculation.
             if (backThrustY != 0)
             {
                 providesThrustBack = true;
+            } else
+            {
+                providesThrustBack = false;
             }
             if (forwardThrustY != 0)
             {
                 providesThrustForward = true;
+            } else
+            {
+                providesThrustForward = false;
             }
         }
 

@@ -124,13 +124,13 @@ namespace EvolutionFightingForSurvival
             {
                 Vector2 distVec = (thatBug.bodyPosVec - thisBug.bodyPosVec);
                 double angle = 0;
-                if (((distVec.Y > 0) & (distVec.X > 0)))
+                if (((distVec.Y >= 0) & (distVec.X > 0)))
                 {
                     // Each branch adds the base angle for its quadrant. For example, distVec (1,1)
                     // gives atan(1) + π/2, which is 135 degrees.
                     angle = Math.Atan(Math.Abs(distVec.Y) / distVec.X) + (Math.PI / 2);
                 }
-                else if ((distVec.Y < 0) & (distVec.X > 0))
+                else if ((distVec.Y < 0) & (distVec.X >= 0))
                 {
                     angle = Math.Atan(-(Math.Abs(distVec.X) / distVec.Y));
                 }

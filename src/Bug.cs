@@ -35,7 +35,7 @@ namespace EvolutionFightingForSurvival
         private float growthFoodFracReq = 0.5f;
         private float appHealFoodFracReq = 0.1f;
         private float percFoodPerHealStep = 0.0000001f;
-        private int maxAppRemovedDuringMutate = -2;
+        private int maxAppRemovedDuringMutate = 2;
         private int maxAppAddedDuringMutate = 5;
         private int variationPerc = 30;
         public int percChancePlant = 12;
@@ -1413,7 +1413,7 @@ namespace EvolutionFightingForSurvival
         }
         /// <summary>
         /// Fresh creatures get 4 to maxNumAppendages − 1 parts. On mutation, the parent's count
-        /// shifts by a roll of Next(2, 5), which is 2 to 4, and is clamped between 4 and
+        /// shifts by a roll of Next(-2, 5), which is -2 to 4, and is clamped between 4 and
         /// maxNumAppendages.
         /// </summary>
         private int getOrModNumApps(Bug orgBug)

@@ -166,8 +166,6 @@ namespace EvolutionFightingForSurvival
       attackPosPerc[8].Y = 0.5f;
       attackPosPerc[9].X = 0;
       attackPosPerc[9].Y = 0.4f;
-      attackPosPerc[9].X = 0;
-      attackPosPerc[9].Y = 0.3f;
       attackPosList = new List<Vector2[]>(20);
       // The first attack point moves out along Y from 0.3 to 0.8 and back as the bite plays. The
       // array must be replaced with a new one before the second attack is filled, so the entry

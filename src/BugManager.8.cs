@@ -238,7 +238,7 @@ namespace EvolutionFightingForSurvival
             arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (float)(bugs[newBugInd].fullGrownMass - minSize) / (maxSize - minSize))));
             if (arrowScale.Y == minScale) arrowColor = attention;
             spriteBatch.Draw(arrowTexture, rightArrowPos, null, arrowColor, 0, Vector2.Zero, arrowScale, SpriteEffects.FlipVertically, 0.8f);
-            s = "Inertia";
+            s = "Mass";
             stringVec = spriteFont.MeasureString(s);
             labelDrawPos.X = rightArrowPos.X + arrowFill.Width / 2f * arrowScale.X - stringVec.X / 2;
             spriteBatch.DrawString(spriteFont, s, labelDrawPos, Color.DarkBlue);

@@ -260,16 +260,16 @@ namespace EvolutionFightingForSurvival
                 break;
 
                 case GameState.restart:
-                    //remvoe everything except the main start screen and the running game
+                    //remvoe everything except the main start screen, the running game and gamer services
                     int numComponents = Components.Count;
 
-                    // Components 0 and 1 are the start screen and the running game, because
-                    // Initialize added them first. Every later component, including the gamer
-                    // services component, is removed by deleting index 2 repeatedly. With 5
-                    // components, the loop runs 3 times.
-                    int index = 2;
+                    // Components 0, 1 and 2 are the start screen, the running game and the gamer
+                    // services component, because Initialize added them first. Every later
+                    // component is removed by deleting index 3 repeatedly. With 5 components, the
+                    // loop runs 2 times.
+                    int index = 3;
 
-                    for (int i = 0; i <= numComponents - 3; i++)
+                    for (int i = 0; i <= numComponents - 4; i++)
                     {
                         Components.RemoveAt(index);
                     }
