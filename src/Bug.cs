@@ -304,16 +304,16 @@ namespace EvolutionFightingForSurvival
                 
                 debugText.Y += 30;
                 debugText.Y += 30;
-                foodStat = "Rot vel: " + Convert.ToString(Convert.ToSingle(rotVelDegPerSec));
+                foodStat = "Rot vel: " + Convert.ToString(rotVelDegPerSec);
                 spriteBatch.DrawString(spriteFont, foodStat, debugText, Color.Black, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0.1f);
                 debugText.Y += 30;
-                foodStat = "Input trq: " + Convert.ToString(Convert.ToSingle(torqueCurrent));
+                foodStat = "Input trq: " + Convert.ToString(torqueCurrent);
                 spriteBatch.DrawString(spriteFont, foodStat, debugText, Color.Black, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0.1f);
                 debugText.Y += 20;
-                foodStat = "Delta vel: " + Convert.ToString(Convert.ToSingle(changeInVel));
+                foodStat = "Delta vel: " + Convert.ToString(changeInVel);
                 spriteBatch.DrawString(spriteFont, foodStat, debugText, Color.Black, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0.1f);
                 debugText.Y += 30;
-                foodStat = "Net torque: " + Convert.ToString(Convert.ToSingle(netTorque));
+                foodStat = "Net torque: " + Convert.ToString(netTorque);
                 spriteBatch.DrawString(spriteFont, foodStat, debugText, Color.Black, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0.1f);
             }
         }
@@ -476,7 +476,7 @@ namespace EvolutionFightingForSurvival
             // rotDelayed is 0 and only the input torque acts.
             netTorque = torqueCurrent + -Math.Sign(rotVelDegPerSec) * rotDelayed;
             changeInVel = (netTorque) / rotInertia * elapseSec;
-            float rotVelChange = MathHelper.ToDegrees((float)changeInVel);
+            float rotVelChange = MathHelper.ToDegrees(changeInVel);
             rotVelDegPerSec = rotVelDegPerSec + rotVelChange;
             // The turn rate is clamped to ±maxRotDegsPerSec (1000 by default).
             if (Math.Abs(rotVelDegPerSec) > maxRotDegsPerSec)
@@ -487,7 +487,7 @@ namespace EvolutionFightingForSurvival
                 }
                 else
                 {
-                    rotVelDegPerSec = (float)maxRotDegsPerSec;
+                    rotVelDegPerSec = maxRotDegsPerSec;
                 }
             }
 
@@ -821,7 +821,7 @@ namespace EvolutionFightingForSurvival
             float bodyWidth = appendages[0].textureWidth * appendages[0].percGrown * appendages[0].fullGrownScale.X;
             // This is the thin-plate inertia formula, m(h² + w²)/12, using the body's current
             // grown dimensions.
-            rotInertia = (float)(1 /( 12f ) * mass * (bodyHeight * bodyHeight + bodyWidth * bodyWidth));
+            rotInertia = 1 / 12f * mass * (bodyHeight * bodyHeight + bodyWidth * bodyWidth);
             // The total is summed again below from the masses updateGrowthChars has just set.
             mass = 0;
             maxAttack = 0;
@@ -844,7 +844,7 @@ namespace EvolutionFightingForSurvival
                     // has, so a part with several attack points counts several times.
                     foreach (float attStr in appendages[i].attackStrength)
                     {
-                        strengthAmnt = (float)attStr;
+                        strengthAmnt = attStr;
                         if (strengthAmnt > maxAttack)
                         {
                             maxAttack = strengthAmnt;
@@ -1084,7 +1084,7 @@ namespace EvolutionFightingForSurvival
 
                         // The plant body type is chosen from four 20-point bands of a roll from 0
                         // to 99.
-                        float randNumUp = (float)randNum.Next(0, 100);
+                        int randNumUp = randNum.Next(0, 100);
                         if (randNumUp < 20)
                         {
                             thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 25, false, -1, true);
@@ -1155,7 +1155,7 @@ namespace EvolutionFightingForSurvival
                 // stay aligned.
                 if (isPlant)
                 {
-                    (appendages[1].exists) = false;
+                    appendages[1].exists = false;
                 }
                 if (!isPlant)
                 {
@@ -1630,7 +1630,7 @@ namespace EvolutionFightingForSurvival
             {
                 minPos = -radius;
                 maxPos = radius;
-                appPos.Y = randNum.Next((int)(Int16)(Math.Ceiling(minPos)), (int)(Int16)(Math.Floor(maxPos)));
+                appPos.Y = randNum.Next((int)Math.Ceiling(minPos), (int)Math.Floor(maxPos));
             }
             else
             {

@@ -145,7 +145,7 @@ namespace EvolutionFightingForSurvival
             // Each gauge maps a value linearly from [minSize, maxSize] onto a scale of [0.4, 1]
             // and clamps it. For example, a torque of 126 gives t = 124/248 = 0.5, so the scale is
             // 0.7; anything at 2 or below pins to 0.4.
-            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (float)(bugs[newBugInd].rightTorquePotential - minSize) / (maxSize - minSize))));
+            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (bugs[newBugInd].rightTorquePotential - minSize) / (maxSize - minSize))));
             arrowScale.X = arrowScale.Y;
             rightArrowPos.X = screenPos.X + 130; rightArrowPos.Y = screenPos.Y;
             origin.X = 0; origin.Y = curvedArrowTexture.Height / 2;
@@ -168,7 +168,7 @@ namespace EvolutionFightingForSurvival
             bugs[newBugInd].updateMassAndInertia();
             minSize = 1; maxSize = 20;
 
-            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (float)(bugs[newBugInd].rotInertia - minSize) / (maxSize - minSize))));
+            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (bugs[newBugInd].rotInertia - minSize) / (maxSize - minSize))));
             arrowScale.X = arrowScale.Y;
             rightArrowPos.Y = screenPos.Y;
             // Uses the same curved arrow and origin as torque but unflipped, so the two arrows
@@ -222,7 +222,7 @@ namespace EvolutionFightingForSurvival
             minSize = 2; maxSize = 15;
             // The drag gauge uses drag at full size, so the arrow does not change as the preview
             // grows. labelDrawPos.Y is carried over from the backward thrust label.
-            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (float)(bugs[newBugInd].appNetDragFullGrown - minSize) / (maxSize - minSize))));
+            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (bugs[newBugInd].appNetDragFullGrown - minSize) / (maxSize - minSize))));
             spriteBatch.Draw(arrowTexture, rightArrowPos, null, arrowColor, 0, Vector2.Zero, arrowScale, SpriteEffects.FlipVertically, 0.8f);
             s = "Drag";
             stringVec = spriteFont.MeasureString(s);
@@ -235,7 +235,7 @@ namespace EvolutionFightingForSurvival
             // Mass range runs from 3,000 to 50,000. For example, 26,500 maps to the midpoint scale
             // of 0.7.
             minSize = 3000; maxSize = 50000;
-            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (float)(bugs[newBugInd].fullGrownMass - minSize) / (maxSize - minSize))));
+            arrowScale.Y = Math.Min(maxScale, Math.Max(minScale, MathHelper.Lerp(minScale, maxScale, (bugs[newBugInd].fullGrownMass - minSize) / (maxSize - minSize))));
             if (arrowScale.Y == minScale) arrowColor = attention;
             spriteBatch.Draw(arrowTexture, rightArrowPos, null, arrowColor, 0, Vector2.Zero, arrowScale, SpriteEffects.FlipVertically, 0.8f);
             s = "Mass";

@@ -129,7 +129,7 @@ namespace EvolutionFightingForSurvival
                     // Only the whole-millisecond part of the frame time is added. Once the total
                     // exceeds heldSecsForPress + heldSecsPerIncr, the trigger fires and one step
                     // is subtracted, so a held button keeps retriggering every heldSecsPerIncr.
-                    buttonHeldSecs += ((float)gameTime.ElapsedGameTime.Milliseconds / 1000);
+                    buttonHeldSecs += gameTime.ElapsedGameTime.Milliseconds / 1000f;
                     if (buttonHeldSecs > (heldSecsForPress + heldSecsPerIncr))
                     {
                         buttonHeldTrig = true;
@@ -186,7 +186,7 @@ namespace EvolutionFightingForSurvival
                     // numOfModOptions - 1 with partchoice as 0.
                     if ((int)modOption < 0)
                     {
-                        modOption = (userPartModOption)Enum.ToObject(typeof (userPartModOption), (numOfModOptions - 1));
+                        modOption = (userPartModOption)(numOfModOptions - 1);
                     }
                     otherClickSound.Play();
                 }

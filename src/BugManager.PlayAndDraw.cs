@@ -873,7 +873,7 @@ namespace EvolutionFightingForSurvival
                     if (!winRecorded)
                     {
                         winRecorded = true;
-                        score = Convert.ToInt32(level);
+                        score = level;
                         winSound.Play();
                         int maxNumPlants = 8;
                         int plantInd;

@@ -47,9 +47,9 @@ namespace EvolutionFightingForSurvival
         /// <summary>
         /// Food per millisecond, applied at the plant growth period of half a second.
         /// </summary>
-        private float plantFoodPerMilSec = (float)0.05;
+        private float plantFoodPerMilSec = 0.05f;
         private float growthSecs;
-        private float plantGrowPeriodSec = (float)(1.0 * 1.0 / 2.0);
+        private float plantGrowPeriodSec = 0.5f;
 
         private Random randNum;
         private int bugCount;
@@ -60,7 +60,7 @@ namespace EvolutionFightingForSurvival
 
         private float vibrationSecs = 1.0f;
 
-        private float soundScaler = (float)(1.0 / 5.0);
+        private float soundScaler = 0.2f;
         /// <summary>
         /// Sounds from farther than 800 world units are not played.
         /// </summary>
@@ -80,12 +80,12 @@ namespace EvolutionFightingForSurvival
         private int numSpecies;
         private int numOtherAnimals;
         private bool keyStillDown;
-        private float heldSecsForPress = (float)0.5;
-        private float heldSecsPerIncr = (float)0.1;
+        private float heldSecsForPress = 0.5f;
+        private float heldSecsPerIncr = 0.1f;
 
-        private float fontScale480 = (float)1.0;
-        private float fontScale720 = (float)1.0;
-        private float fontScale1080 = (float)(0.8);
+        private float fontScale480 = 1.0f;
+        private float fontScale720 = 1.0f;
+        private float fontScale1080 = 0.8f;
         private int lastGoodInd;
 
         private float resFontScale;
@@ -118,10 +118,10 @@ namespace EvolutionFightingForSurvival
         private Texture2D treeHeads;
         private Texture2D treeMotive;
 
-        private float frameTextureScale = (float)(1.0);
-        private float miniMapBackScale = (float)(1.5);
+        private float frameTextureScale = 1.0f;
+        private float miniMapBackScale = 1.5f;
         private Vector2 miniMapScale;
-        private float miniMapViewportFrac = (float)(0.1);
+        private float miniMapViewportFrac = 0.1f;
         private Vector2 miniMapBugPosVec;
         private Vector2 miniMapMidPtVec;
         private int boarderXGap;
@@ -154,7 +154,7 @@ namespace EvolutionFightingForSurvival
 
         private int prevLev = 1;
 
-        private float keyArrowScale = (float)(0.4);
+        private float keyArrowScale = 0.4f;
 
         private string exclimationPt = "!";
 
@@ -315,7 +315,7 @@ namespace EvolutionFightingForSurvival
             // Collisions are processed in slices of at most 10 bugs per cycle; with fewer than 10
             // bugs the slice shrinks to the whole population, so a world of 4 bugs checks all 4
             // each time.
-            numCollisUpdatesPerCyc = (int)Math.Min(10, maxNumBugs);
+            numCollisUpdatesPerCyc = Math.Min(10, maxNumBugs);
         }
 
         public void setPlayerInd(PlayerIndex playerIndInput)
