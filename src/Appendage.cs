@@ -230,7 +230,6 @@ namespace EvolutionFightingForSurvival
             {
                 attackStrengthCoef.Add(curAttStr * attackFactor);
             }
-            attackRadiusPerc = new List<float>(10);
             // The list is shared with partChars rather than copied, so edits on either side are
             // seen by both.
             attackRadiusPerc = partChars.attackRadius;
@@ -332,7 +331,6 @@ namespace EvolutionFightingForSurvival
         {
             //updates growth characteristics based on current percGrown
             attackStrength = new List<float>(10);
-            int x = 0;
             float thisPercGrowthScale = 0;
             attackStrengthMaxFullGrown = 0;
             
@@ -349,7 +347,6 @@ namespace EvolutionFightingForSurvival
                 {
                     attackStrengthMaxFullGrown = thisPercGrowthScale;
                 }
-                x++;
             }
 
             defendStrength = defenseStrengthCoef * defendFactor * fullGrownScale.X * fullGrownScale.Y * percGrown * part2ImageScalar * imageScale; //essentially a relative measure of health
@@ -409,18 +406,9 @@ namespace EvolutionFightingForSurvival
                 workingContactPtRelBodyElipXVec.Y = contactHeight;
                 workingContactPtRelBodyElipXVec.X = thisCoordX;
 
-                Vector2 StartPt; //only used since the rotation functions uses this
-                if(appBodyRelPosVec == Vector2.Zero) {
-                    StartPt = Vector2.Zero;
-                } else {
-                    StartPt.X = 0;
-                    StartPt.Y = 0;
-                }
-
-
                 // Rotation is about the origin; the result is subtracted from the part position to
                 // give the contact centre.
-                Vector2 appContactPointV2 = rotateVec(StartPt, defRotDeg, workingContactPtRelBodyElipXVec);
+                Vector2 appContactPointV2 = rotateVec(Vector2.Zero, defRotDeg, workingContactPtRelBodyElipXVec);
                 contactCenters[contactCentersInd] = appBodyRelPosVec - appContactPointV2;
             }
 
@@ -511,13 +499,12 @@ namespace EvolutionFightingForSurvival
         public void updateThrust()
         {
             //set up coefficients for calcs
-            float defRotDegConverted = defRotDeg;
             float forwardThrustJustRot;
             float reverseThrustJustRot;
             float symetricalSign = 1f;
             // Non-symmetrical parts on the negative side mirror the thrust angle so that left and
             // right paddles push the same way.
-            if (symetrical == false && defRotDegConverted < 0)
+            if (symetrical == false && defRotDeg < 0)
             {
                 symetricalSign = -1f;
             }
@@ -536,7 +523,7 @@ namespace EvolutionFightingForSurvival
 
 
             //Forces available for thrust in the local coordinate frame
-            float forwardThrustThetaRot = forwardThrustJustRot * Sin(-MathHelper.PiOver2 + MathHelper.ToRadians(defRotDegConverted + symetricalSign * thrustDeg));
+            float forwardThrustThetaRot = forwardThrustJustRot * Sin(-MathHelper.PiOver2 + MathHelper.ToRadians(defRotDeg + symetricalSign * thrustDeg));
             // A negative forward component means the part pushes backwards at rest, so it is
             // stored as back thrust and the direction is flagged as reversed.
             if (forwardThrustThetaRot > 0)
@@ -552,7 +539,7 @@ namespace EvolutionFightingForSurvival
             
             backThrustX = 0f; //doesn't account for x movement
             
-            float backThrustThetaRot = reverseThrustJustRot * Sin(-MathHelper.PiOver2 + MathHelper.ToRadians(defRotDegConverted + symetricalSign * thrustDeg));
+            float backThrustThetaRot = reverseThrustJustRot * Sin(-MathHelper.PiOver2 + MathHelper.ToRadians(defRotDeg + symetricalSign * thrustDeg));
             if (backThrustThetaRot > 0)
             {
                 backThrustY = backThrustThetaRot;
@@ -579,11 +566,11 @@ namespace EvolutionFightingForSurvival
                 // Torque equals lever arm times the sine of the angle between the thrust and the
                 // body-relative position. Atan(X/Y) gives NaN when both components are zero and
                 // ±π/2 when only Y is zero.
-                rotPerpToThrustLeft = -bodyRelPosVec.Length() * (float)Math.Sin(MathHelper.ToRadians(defRotDegConverted + thrustDeg) - Math.Atan(bodyRelPosVec.X/bodyRelPosVec.Y)) * forwardThrustJustRot * torqueFactor;
+                rotPerpToThrustLeft = -bodyRelPosVec.Length() * (float)Math.Sin(MathHelper.ToRadians(defRotDeg + thrustDeg) - Math.Atan(bodyRelPosVec.X/bodyRelPosVec.Y)) * forwardThrustJustRot * torqueFactor;
                 //cover border cases
-                if ((defRotDegConverted < 0 && !symetrical) ||
-                    (defRotDegConverted > 90 && symetrical) || 
-                    (defRotDegConverted < -90 && symetrical))
+                if ((defRotDeg < 0 && !symetrical) ||
+                    (defRotDeg > 90 && symetrical) || 
+                    (defRotDeg < -90 && symetrical))
                 {
                     rotPerpToThrustLeft = -rotPerpToThrustLeft;
                 }
@@ -600,11 +587,11 @@ namespace EvolutionFightingForSurvival
             {
                 // Reverse thrust acts 180 degrees from forward thrust, so its torque is computed
                 // with that offset.
-                rotPerpToThrustRight = -bodyRelPosVec.Length() * (float)Math.Sin(MathHelper.ToRadians(defRotDegConverted + thrustDeg + 180) - Math.Atan(bodyRelPosVec.X/bodyRelPosVec.Y)) * reverseThrustJustRot * torqueFactor;
+                rotPerpToThrustRight = -bodyRelPosVec.Length() * (float)Math.Sin(MathHelper.ToRadians(defRotDeg + thrustDeg + 180) - Math.Atan(bodyRelPosVec.X/bodyRelPosVec.Y)) * reverseThrustJustRot * torqueFactor;
                 //cover border cases
-                if ((defRotDegConverted < 0 && !symetrical) ||
-                    (defRotDegConverted > 90 && symetrical) ||
-                    (defRotDegConverted < -90 && symetrical))
+                if ((defRotDeg < 0 && !symetrical) ||
+                    (defRotDeg > 90 && symetrical) ||
+                    (defRotDeg < -90 && symetrical))
                 {
                     rotPerpToThrustRight = -rotPerpToThrustRight;
                 }

@@ -436,13 +436,12 @@ namespace EvolutionFightingForSurvival
             rotThrust = Vector2.Transform(thrustCurrentVec, mat);
             calcRotationalDrag();
             
-            float time2 = elapseSec;
             // The velocity update comes first, so the position step below already uses this
             // frame's velocity.
-            bodyVel = bodyVel + (rotThrust - rotDrag) / mass * time2;
+            bodyVel = bodyVel + (rotThrust - rotDrag) / mass * elapseSec;
 
-            bodyPosVec.X = bodyPosVec.X + bodyVel.X * time2;
-            bodyPosVec.Y = bodyPosVec.Y + bodyVel.Y * time2;
+            bodyPosVec.X = bodyPosVec.X + bodyVel.X * elapseSec;
+            bodyPosVec.Y = bodyPosVec.Y + bodyVel.Y * elapseSec;
 
             float rotDelayed = 0;
             if (rotVelDegPerSec != 0 && appendages.Count>0)
@@ -463,7 +462,7 @@ namespace EvolutionFightingForSurvival
                 calcRotDragTrq = Math.Abs(0.5f * (appNetDragFullGrown * appendages[0].percGrown) * (nomDragScale * addRotDragScale) * fluidDensity * (revisedLen) * Math.Abs(revisedRad * revisedRad));
                 // stopRotTrq is the torque that would cancel the current spin in exactly one
                 // frame.
-                stopRotTrq = (rotInertia * ((revisedRad - 0) / (time2)));
+                stopRotTrq = (rotInertia * ((revisedRad - 0) / elapseSec));
                 // Drag torque is capped at the stopping torque, so drag can bring the spin to zero
                 // but never reverse it within a frame.
                 rotDelayed = MathHelper.Min(Math.Abs(calcRotDragTrq), Math.Abs(stopRotTrq));
@@ -491,7 +490,7 @@ namespace EvolutionFightingForSurvival
                 }
             }
 
-            rotationDeg += rotVelDegPerSec * time2;
+            rotationDeg += rotVelDegPerSec * elapseSec;
             // A single wrap keeps the angle in [0, 360) only while one frame's turn is under 360
             // degrees. At 1000 deg/s, that holds for frames shorter than 0.36 s.
             if (rotationDeg >= 360)
@@ -530,17 +529,15 @@ namespace EvolutionFightingForSurvival
                     
                     updatedAppPos = updateAppPos(appendages[i].yToHeightRatio, Math.Sign(appendages[i].bodyRelPosVec.X), applyInset);
                     appendages[i].rotPosVec = appendages[i].rotatePos(bodyPosVec, rotationDeg, updatedAppPos);
-                    bool updateContactCenter = true;
-                    Vector2 [] attakRelPosVec = new Vector2[appendages[i].attackPercVecListArray.Count];
-                    attakRelPosVec = appendages[i].updateContactPoint(updatedAppPos, updateContactCenter);
+                    Vector2[] contactRelPosVecs = appendages[i].updateContactPoint(updatedAppPos, true);
                     // The contact arrays are reallocated to match the count that
                     // updateContactPoint returns, because that count can change when a part's type
                     // changes.
-                    appendages[i].contactCenter = new Vector2[attakRelPosVec.Length];
-                    appendages[i].prevContactCenter = new Vector2[attakRelPosVec.Length];
-                    for (int j = 0; j < attakRelPosVec.Length; j++)
+                    appendages[i].contactCenter = new Vector2[contactRelPosVecs.Length];
+                    appendages[i].prevContactCenter = new Vector2[contactRelPosVecs.Length];
+                    for (int j = 0; j < contactRelPosVecs.Length; j++)
                     {
-                        appendages[i].contactCenter[j]=appendages[i].rotatePos(bodyPosVec, rotationDeg, attakRelPosVec[j]);
+                        appendages[i].contactCenter[j]=appendages[i].rotatePos(bodyPosVec, rotationDeg, contactRelPosVecs[j]);
                     }
                 }
             }
@@ -679,9 +676,7 @@ namespace EvolutionFightingForSurvival
                     appendages[appDataInd].appOpt = newAppOpt;
                 }
             }
-            bool leftSide;
-            leftSide = true;
-            appendages[appDataInd].createOrMod(partsChars[appendages[appDataInd].appOpt], leftSide, ref appendages[appDataInd].bodyRelPosVec, appendages[appDataInd].defRotDeg, appendages[appDataInd].yToHeightRatio, ref appendages[appDataInd].fullGrownScale, appendages[appDataInd].drawLevel,false);
+            appendages[appDataInd].createOrMod(partsChars[appendages[appDataInd].appOpt], true, ref appendages[appDataInd].bodyRelPosVec, appendages[appDataInd].defRotDeg, appendages[appDataInd].yToHeightRatio, ref appendages[appDataInd].fullGrownScale, appendages[appDataInd].drawLevel,false);
             getBugSpecs();
         }
 
@@ -691,13 +686,7 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         public void modAppSize(float sizeIncr, Appendage app, bool leftSide)
         {
-            
-            bool tempLeftSide = false;
-            if (leftSide)
-            {
-                tempLeftSide = true;
-            }
-            app.createOrMod(partsChars[app.appOpt], tempLeftSide, ref app.bodyRelPosVec, app.defRotDeg, app.yToHeightRatio, ref app.fullGrownScale, app.drawLevel,false);
+            app.createOrMod(partsChars[app.appOpt], leftSide, ref app.bodyRelPosVec, app.defRotDeg, app.yToHeightRatio, ref app.fullGrownScale, app.drawLevel,false);
             getBugSpecs();
         }
         /// <summary>
@@ -733,14 +722,12 @@ namespace EvolutionFightingForSurvival
             }
             Vector2 updatedAppPos = updateAppPos(app.yToHeightRatio, Math.Sign(app.bodyRelPosVec.X), applyInset);
             app.rotPosVec = app.rotatePos(bodyPosVec, rotationDeg, updatedAppPos);
-            bool updateContactCenter = true;
-            Vector2[] attakRelPosVec = new Vector2[app.attackPercVecListArray.Count];
-            attakRelPosVec = app.updateContactPoint(updatedAppPos, updateContactCenter);
-            app.contactCenter = new Vector2[attakRelPosVec.Length];
-            app.prevContactCenter = new Vector2[attakRelPosVec.Length];
-            for (int j = 0; j < attakRelPosVec.Length; j++)
+            Vector2[] contactRelPosVecs = app.updateContactPoint(updatedAppPos, true);
+            app.contactCenter = new Vector2[contactRelPosVecs.Length];
+            app.prevContactCenter = new Vector2[contactRelPosVecs.Length];
+            for (int j = 0; j < contactRelPosVecs.Length; j++)
             {
-                app.contactCenter[j] = app.rotatePos(bodyPosVec, rotationDeg, attakRelPosVec[j]);
+                app.contactCenter[j] = app.rotatePos(bodyPosVec, rotationDeg, contactRelPosVecs[j]);
             }
             app.createOrMod(partsChars[app.appOpt], tempLeftSide, ref app.bodyRelPosVec, app.defRotDeg, app.yToHeightRatio, ref app.fullGrownScale, app.drawLevel,false);
         }

@@ -106,23 +106,19 @@ namespace EvolutionFightingForSurvival
 
                 KeyboardState keyboardState = Keyboard.GetState();
                 GamePadState padState = GamePad.GetState(playerInd);
-                GamePadThumbSticks sticks1 = padState.ThumbSticks;
-                Vector2 stickPos;
-                stickPos = sticks1.Left;
-                GamePadState padState1 = GamePad.GetState(playerInd);
-                Vector2 stickPos1;
-                stickPos1 = padState1.ThumbSticks.Right;
+                Vector2 leftStick = padState.ThumbSticks.Left;
+                Vector2 rightStick = padState.ThumbSticks.Right;
 
                 // A stick counts as a direction only past 0.9 of its travel, so slight drift or a
                 // partial tilt does not register.
-                rightModButtonPressed = keyboardState.IsKeyDown(Keys.Right) || stickPos.X > 0.9f ||
-                                        stickPos1.X > 0.9f || GamePad.GetState(playerInd).DPad.Right == ButtonState.Pressed;
-                leftModButtonPressed = keyboardState.IsKeyDown(Keys.Left) || stickPos.X < -0.9f ||
-                                       stickPos1.X < -0.9f || GamePad.GetState(playerInd).DPad.Left == ButtonState.Pressed;
-                upModButtonPressed = keyboardState.IsKeyDown(Keys.Up) || stickPos.Y > 0.9f || stickPos1.Y > 0.9f ||
+                rightModButtonPressed = keyboardState.IsKeyDown(Keys.Right) || leftStick.X > 0.9f ||
+                                        rightStick.X > 0.9f || GamePad.GetState(playerInd).DPad.Right == ButtonState.Pressed;
+                leftModButtonPressed = keyboardState.IsKeyDown(Keys.Left) || leftStick.X < -0.9f ||
+                                       rightStick.X < -0.9f || GamePad.GetState(playerInd).DPad.Left == ButtonState.Pressed;
+                upModButtonPressed = keyboardState.IsKeyDown(Keys.Up) || leftStick.Y > 0.9f || rightStick.Y > 0.9f ||
                                      GamePad.GetState(playerInd).DPad.Up == ButtonState.Pressed;
-                downModButtonPressed = keyboardState.IsKeyDown(Keys.Down) || stickPos.Y < -0.9f ||
-                                       stickPos1.Y < -0.9f || GamePad.GetState(playerInd).DPad.Down == ButtonState.Pressed;
+                downModButtonPressed = keyboardState.IsKeyDown(Keys.Down) || leftStick.Y < -0.9f ||
+                                       rightStick.Y < -0.9f || GamePad.GetState(playerInd).DPad.Down == ButtonState.Pressed;
 
                 if (rightModButtonPressed || leftModButtonPressed || upModButtonPressed || downModButtonPressed)
                 {

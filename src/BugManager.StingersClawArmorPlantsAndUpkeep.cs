@@ -1038,14 +1038,12 @@ namespace EvolutionFightingForSurvival
         {
 
             leadKillsFamId = 0;
-            Int32 ind = 0;
             for (Int32 a = 0; a < maxNumBugs; a++)
             {
                 if (famStats[a].kills > famStats[leadKillsFamId].kills)
                 {
-                    leadKillsFamId = ind;
+                    leadKillsFamId = a;
                 }
-                ind++;
             }
 
         }
