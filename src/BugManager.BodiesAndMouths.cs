@@ -19,9 +19,9 @@ namespace EvolutionFightingForSurvival
         void defineWaterbugBody(ContentManager contentManager)
         {
             partName = "Exoskeleton";
-            // The texture index read here must match the second PartChars argument further down (5
-            // here). Changing one without the other ties the part to a different texture.
-            thisAppTexture = textureList[5];
+            // The texture read here and the second PartChars argument further down must name the
+            // same part option. Changing one without the other ties the part to a different texture.
+            thisAppTexture = textureList[(int)partOpts.waterbugBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // The three attack arrays below are sized by numFrames, so with one frame each holds
@@ -39,32 +39,31 @@ namespace EvolutionFightingForSurvival
             attackStrength = new int[numFrames];
             attackStrength[0] = 1;
             maxHealth = 4;
-            // The entries are numbers of other parts this one can evolve into. Several of them (6,
-            // 12, 23, 16) are the texture indices passed as the second PartChars argument by other
-            // define methods in this file.
+            // The entries are the part options this one can evolve into, each one defined by
+            // another define method in this file.
             evolveOpts = new List<int>(20);
             // In debug mode a longer list of options is offered, and it contains all four of the
             // normal options.
             if (!debugMode)
             {
-                evolveOpts.Add(6);
-                evolveOpts.Add(12);
-                evolveOpts.Add(23);
-                evolveOpts.Add(16);
+                evolveOpts.Add((int)partOpts.skimmerBody);
+                evolveOpts.Add((int)partOpts.pillBugBody);
+                evolveOpts.Add((int)partOpts.oregonHairCrab);
+                evolveOpts.Add((int)partOpts.purpleShoreCrab);
             }
             else
             {
-                evolveOpts.Add(6);
-                evolveOpts.Add(15);
-                evolveOpts.Add(12);
-                evolveOpts.Add(13);
-                evolveOpts.Add(18);
-                evolveOpts.Add(23);
-                evolveOpts.Add(22);
-                evolveOpts.Add(19);
-                evolveOpts.Add(16);
-                evolveOpts.Add(21);
-                evolveOpts.Add(20);
+                evolveOpts.Add((int)partOpts.skimmerBody);
+                evolveOpts.Add((int)partOpts.seaSlaterBody);
+                evolveOpts.Add((int)partOpts.pillBugBody);
+                evolveOpts.Add((int)partOpts.crayfishBody);
+                evolveOpts.Add((int)partOpts.snappingTurtleBody);
+                evolveOpts.Add((int)partOpts.oregonHairCrab);
+                evolveOpts.Add((int)partOpts.gracefulKelpCrab);
+                evolveOpts.Add((int)partOpts.spinyKingCrabBody);
+                evolveOpts.Add((int)partOpts.purpleShoreCrab);
+                evolveOpts.Add((int)partOpts.chineseMittenCrab);
+                evolveOpts.Add((int)partOpts.kelpCrabBody);
 
             }
             // Mass per pixel goes with the texture size and image scale. Raising it makes this
@@ -87,10 +86,10 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             soundStartFrameInd = 0;
             isPlant = false;
-            // The leading 3 is passed by every body method and the leading 0 by every mouth
+            // partTypes.body is passed by every body method and partTypes.mouth by every mouth
             // method. The literal flags and their order must match the PartChars constructor's
             // parameters.
-            partsChars.Add(new PartChars(3, 5, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.waterbugBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));
 
@@ -100,12 +99,12 @@ namespace EvolutionFightingForSurvival
 
         /// <summary>
         /// Of the bodies here, this one has the highest health (40) after "Light Armor" (50) and
-        /// "Heavy Armor" (50). Its two options, 13 and 5, lead to "Light Armor" and "Exoskeleton".
+        /// "Heavy Armor" (50). Its two options, crayfishBody and waterbugBody, lead to "Light Armor" and "Exoskeleton".
         /// </summary>
         void definePillBugBody(ContentManager contentManager)
         {
             partName = "Very Light Armor";
-            thisAppTexture = textureList[12];
+            thisAppTexture = textureList[(int)partOpts.pillBugBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -121,8 +120,8 @@ namespace EvolutionFightingForSurvival
             // Health is ten times that of "Exoskeleton" (4).
             maxHealth = 40;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(13);
-            evolveOpts.Add(5);
+            evolveOpts.Add((int)partOpts.crayfishBody);
+            evolveOpts.Add((int)partOpts.waterbugBody);
             // At 5.0 this is one of the densest bodies. Only "Light Armor" (7.0) and the first
             // "Heavy Armor" (15.0) are heavier per pixel.
             nomMassPerPix = 5.0f; // hard coding acounting for shape of body currently 
@@ -142,20 +141,20 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 12, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.pillBugBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
         }
 
         /// <summary>
-        /// Uses texture 13, the same index offered as an option by "Very Light Armor" and
+        /// Uses crayfishBody, the option offered by "Very Light Armor" and
         /// "Exoskeleton" (debug).
         /// </summary>
         void defineCrayfishBody(ContentManager contentManager)
         {
             partName = "Light Armor";
-            thisAppTexture = textureList[13];
+            thisAppTexture = textureList[(int)partOpts.crayfishBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -170,9 +169,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 3;
             maxHealth = 50;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(12);
-            evolveOpts.Add(18);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.pillBugBody);
+            evolveOpts.Add((int)partOpts.snappingTurtleBody);
             nomMassPerPix = 7.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.85f;
             imageScale = 0.6f;
@@ -188,20 +187,20 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 13, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.crayfishBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames,
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
         }
 
         /// <summary>
-        /// This shares the name "Heavy Armor" with the body on texture 9, so the name alone does
+        /// This shares the name "Heavy Armor" with the pacificRockCrab body, so the name alone does
         /// not tell the two apart.
         /// </summary>
         void defineSnappingTurtleBody(ContentManager contentManager)
         {
             partName = "Heavy Armor";
-            thisAppTexture = textureList[18];
+            thisAppTexture = textureList[(int)partOpts.snappingTurtleBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -216,9 +215,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 3;
             maxHealth = 50;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(12);
-            evolveOpts.Add(13);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.pillBugBody);
+            evolveOpts.Add((int)partOpts.crayfishBody);
             // At 15.0 mass per pixel with imageScale 1.0, this is the heaviest body defined here.
             nomMassPerPix = 15.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.85f;
@@ -235,7 +234,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 18, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.snappingTurtleBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
@@ -248,7 +247,7 @@ namespace EvolutionFightingForSurvival
         void defineSkimmerBody(ContentManager contentManager)
         {
             partName = "Light and Fast";
-            thisAppTexture = textureList[6];
+            thisAppTexture = textureList[(int)partOpts.skimmerBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -263,8 +262,8 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 1;
             maxHealth = 8;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(15);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.seaSlaterBody);
             nomMassPerPix = 0.7f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.75f;
             imageScale = 0.5f;
@@ -283,19 +282,19 @@ namespace EvolutionFightingForSurvival
             // The plant flag is passed here as a literal false rather than through isPlant. Both
             // are false, so the result is the same, but changing isPlant above has no effect on
             // this part.
-            partsChars.Add(new PartChars(3, 6, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.skimmerBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, false,partName));
             
         }
 
         /// <summary>
-        /// Uses texture 15, which "Light and Fast" offers as an option.
+        /// Uses seaSlaterBody, which "Light and Fast" offers as an option.
         /// </summary>
         void defineSeaSlater(ContentManager contentManager)
         {
             partName = "Fast Armor";
-            thisAppTexture = textureList[15];
+            thisAppTexture = textureList[(int)partOpts.seaSlaterBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -310,8 +309,8 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 3;
             maxHealth = 20;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(6);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.skimmerBody);
             nomMassPerPix = 0.8f; // hard coding acounting for shape of body currently 
             // part2ImageScalar varies among the bodies (0.75 to 0.9), while the others use 0.85.
             part2ImageScalar = 0.8f;
@@ -328,20 +327,20 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 15, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.seaSlaterBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
         }
 
         /// <summary>
-        /// Uses texture 16, the same index offered as an option by "Exoskeleton", "Heavy Armor"
-        /// (texture 9), "Very Heavy" and "Heavy Armor Low Drag".
+        /// Uses purpleShoreCrab, the option offered by "Exoskeleton", "Heavy Armor"
+        /// (pacificRockCrab), "Very Heavy" and "Heavy Armor Low Drag".
         /// </summary>
         void definePurpleShoreCrab(ContentManager contentManager)
         {
             partName = "Heavy Low Drag";
-            thisAppTexture = textureList[16];
+            thisAppTexture = textureList[(int)partOpts.purpleShoreCrab];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -356,8 +355,8 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 2;
             maxHealth = 10;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(21);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.chineseMittenCrab);
             nomMassPerPix = 2.5f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.85f;
             imageScale = 0.8f;
@@ -373,19 +372,19 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 16, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.purpleShoreCrab, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames,
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
         }
 
         /// <summary>
-        /// This is the only body whose options do not include 5.
+        /// This is the only body whose options do not include waterbugBody.
         /// </summary>
         void definePacificRockCrabBody(ContentManager contentManager)
         {
             partName = "Heavy Armor";
-            thisAppTexture = textureList[9];
+            thisAppTexture = textureList[(int)partOpts.pacificRockCrab];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -400,8 +399,8 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 3;
             maxHealth = 20;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(21);
-            evolveOpts.Add(16);
+            evolveOpts.Add((int)partOpts.chineseMittenCrab);
+            evolveOpts.Add((int)partOpts.purpleShoreCrab);
             nomMassPerPix = 3.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.85f;
             imageScale = 0.4f;
@@ -419,20 +418,20 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 9, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.pacificRockCrab, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
         }
 
         /// <summary>
-        /// Uses texture 21, which "Heavy Low Drag", "Heavy Armor" (texture 9) and "Heavy Armor Low
+        /// Uses chineseMittenCrab, which "Heavy Low Drag", "Heavy Armor" (pacificRockCrab) and "Heavy Armor Low
         /// Drag" offer as an option.
         /// </summary>
         void defineChineseMittenCrabBody(ContentManager contentManager)
         {
             partName = "Very Heavy";
-            thisAppTexture = textureList[21];
+            thisAppTexture = textureList[(int)partOpts.chineseMittenCrab];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -447,9 +446,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 3;
             maxHealth = 25;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(16);
-            evolveOpts.Add(20);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.purpleShoreCrab);
+            evolveOpts.Add((int)partOpts.kelpCrabBody);
             nomMassPerPix = 2.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.85f;
             imageScale = 0.8f;
@@ -465,20 +464,20 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 21, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.chineseMittenCrab, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));
 
         }
 
         /// <summary>
-        /// Uses texture 23, offered by "Exoskeleton", "High Attack and Drag" and "Very Heavy
+        /// Uses oregonHairCrab, offered by "Exoskeleton", "High Attack and Drag" and "Very Heavy
         /// Armor".
         /// </summary>
         void defineOregonHairCrabBody(ContentManager contentManager)
         {
             partName = "Heavy Armor High Drag";
-            thisAppTexture = textureList[23];
+            thisAppTexture = textureList[(int)partOpts.oregonHairCrab];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -493,8 +492,8 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 4;
             maxHealth = 25;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(22);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.gracefulKelpCrab);
             nomMassPerPix = 2.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.8f;
             imageScale = 0.8f;
@@ -503,8 +502,8 @@ namespace EvolutionFightingForSurvival
             thrustRevCoef = 0.0f;
             eatMeatRateCoef = 0.0f;
             framesPerSec = 50.0f;
-            // A nominal drag of 0.4 is among the highest for a body. Only texture 19 (0.5) and
-            // texture 22 (0.7) are higher.
+            // A nominal drag of 0.4 is among the highest for a body. Only spinyKingCrabBody (0.5)
+            // and gracefulKelpCrab (0.7) are higher.
             nomDragCoef = 0.4f;
             activatedDragCoef = 0.25f;
             symetrical = true;
@@ -512,7 +511,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 23, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.oregonHairCrab, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));
 
@@ -525,7 +524,7 @@ namespace EvolutionFightingForSurvival
         void defineSpinyKingCrabBody(ContentManager contentManager)
         {
             partName = "High Attack and Drag";
-            thisAppTexture = textureList[19];
+            thisAppTexture = textureList[(int)partOpts.spinyKingCrabBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -540,9 +539,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 10;
             maxHealth = 30;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(23);
-            evolveOpts.Add(22);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.oregonHairCrab);
+            evolveOpts.Add((int)partOpts.gracefulKelpCrab);
             nomMassPerPix = 1.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.9f;
             imageScale = 1.0f;
@@ -560,7 +559,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 19, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.spinyKingCrabBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));
 
@@ -569,7 +568,7 @@ namespace EvolutionFightingForSurvival
         void defineKelpCrabBody(ContentManager contentManager)
         {
             partName = "Heavy Armor Low Drag";
-            thisAppTexture = textureList[20];
+            thisAppTexture = textureList[(int)partOpts.kelpCrabBody];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -584,9 +583,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 4;
             maxHealth = 35;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(16);
-            evolveOpts.Add(21);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.purpleShoreCrab);
+            evolveOpts.Add((int)partOpts.chineseMittenCrab);
             nomMassPerPix = 3.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.8f;
             imageScale = 1.0f;
@@ -602,7 +601,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 20, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.kelpCrabBody, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
@@ -615,7 +614,7 @@ namespace EvolutionFightingForSurvival
         void defineGracefulKelpCrabBody(ContentManager contentManager)
         {
             partName = "Very Heavy Armor";
-            thisAppTexture = textureList[22];
+            thisAppTexture = textureList[(int)partOpts.gracefulKelpCrab];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -630,9 +629,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 4;
             maxHealth = 20;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(5);
-            evolveOpts.Add(23);
-            evolveOpts.Add(19);
+            evolveOpts.Add((int)partOpts.waterbugBody);
+            evolveOpts.Add((int)partOpts.oregonHairCrab);
+            evolveOpts.Add((int)partOpts.spinyKingCrabBody);
             nomMassPerPix = 2.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.85f;
             imageScale = 1.5f;
@@ -648,7 +647,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 0;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(3, 22, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.body, (int)partOpts.gracefulKelpCrab, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));
 
@@ -659,12 +658,13 @@ namespace EvolutionFightingForSurvival
         #region Define Mouths Functions
 
         /// <summary>
-        /// Mouths pass 0 as the first PartChars argument, where bodies pass 3.
+        /// Mouths pass partTypes.mouth as the first PartChars argument, where bodies pass
+        /// partTypes.body.
         /// </summary>
         void defineSimpleMouth(ContentManager contentManager)
         {
             partName = "Sabertooth";
-            thisAppTexture = textureList[7];
+            thisAppTexture = textureList[(int)partOpts.simpleMouth];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // Unlike the bodies, the attack arrays here are sized 1 rather than numFrames, so the
@@ -684,21 +684,22 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 6;
             maxHealth = 20;
             evolveOpts = new List<int>(10);
-            // Both branches offer 14, 8 and 4 in the same order. Debug mode adds 41, 37 and 40.
+            // Both branches offer carpHead, snapperHead and jaw in the same order. Debug mode adds
+            // frogHead, snapperWTongue and boneJaw.
             if (!debugMode)
             {
-                evolveOpts.Add(14);
-                evolveOpts.Add(8);
-                evolveOpts.Add(4);
+                evolveOpts.Add((int)partOpts.carpHead);
+                evolveOpts.Add((int)partOpts.snapperHead);
+                evolveOpts.Add((int)partOpts.jaw);
             }
             else
             {
-                evolveOpts.Add(14);
-                evolveOpts.Add(41);
-                evolveOpts.Add(8);
-                evolveOpts.Add(37);
-                evolveOpts.Add(4);
-                evolveOpts.Add(40);
+                evolveOpts.Add((int)partOpts.carpHead);
+                evolveOpts.Add((int)partOpts.frogHead);
+                evolveOpts.Add((int)partOpts.snapperHead);
+                evolveOpts.Add((int)partOpts.snapperWTongue);
+                evolveOpts.Add((int)partOpts.jaw);
+                evolveOpts.Add((int)partOpts.boneJaw);
             }
             nomMassPerPix = 1.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.5f;
@@ -721,7 +722,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 1;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(0, 7, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.simpleMouth, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames, 
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant,partName));
 
@@ -734,7 +735,7 @@ namespace EvolutionFightingForSurvival
         void defineJaw(ContentManager contentManager)
         {
             partName = "Mandible";
-            thisAppTexture = textureList[4];
+            thisAppTexture = textureList[(int)partOpts.jaw];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // Eight frames at 40 fps make one cycle last 0.2 s.
@@ -750,10 +751,9 @@ namespace EvolutionFightingForSurvival
             attackStrength[0] = 20;
             maxHealth = 15;
             evolveOpts = new List<int>(10);
-            // Option 7 is the sabertooth's texture index, so the two mouths can evolve into each
-            // other.
-            evolveOpts.Add(7);
-            evolveOpts.Add(40);
+            // simpleMouth is the sabertooth, so the two mouths can evolve into each other.
+            evolveOpts.Add((int)partOpts.simpleMouth);
+            evolveOpts.Add((int)partOpts.boneJaw);
             nomMassPerPix = 1.0f; // hard coding acounting for shape of body currently 
             part2ImageScalar = 0.3f;
             imageScale = 1.1f;
@@ -771,7 +771,7 @@ namespace EvolutionFightingForSurvival
             soundStartFrameInd = 6;
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             isPlant = false;
-            partsChars.Add(new PartChars(0, 4, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
+            partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.jaw, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec,
                                         part2ImageScalar, imageScale, false, false,false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, textureWidth, textureHeight, numFrames,
                                         nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));
 

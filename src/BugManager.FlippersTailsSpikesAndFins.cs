@@ -16,9 +16,9 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         void defineTurtleFlippers(ContentManager contentManager){
             partName = "Flippers";
-            // The texture index here and the second PartChars argument (29) must stay the same
-            // number, so the part's stats describe the image it is drawn with.
-            thisAppTexture = textureList[29];
+            // The texture here and the second PartChars argument must name the same part option,
+            // so the part's stats describe the image it is drawn with.
+            thisAppTexture = textureList[(int)partOpts.turtleFlipper];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // At 10 frames and 10 frames per second, one full stroke takes 10 / 10 = 1 second.
@@ -67,11 +67,11 @@ namespace EvolutionFightingForSurvival
 
             maxHealth = 10;
 
-            // Evolve options use the same numbers as the texture indices passed to other parts,
-            // such as 35 and 39 for the two fins.
+            // Evolve options name the part options passed by other define methods, such as fin
+            // and stabbingFin for the two fins.
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(3);
-            evolveOpts.Add(2);
+            evolveOpts.Add((int)partOpts.flagellum);
+            evolveOpts.Add((int)partOpts.paddle);
 
             nomMassPerPix = 0.8f;
             part2ImageScalar = 0.3f;
@@ -98,7 +98,7 @@ namespace EvolutionFightingForSurvival
             isPlant = false;
             // The four booleans passed here are literals and do not read the attacks, defends,
             // moves and eats fields that defineSpike sets.
-            partsChars.Add(new PartChars(4, 29, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.turtleFlipper, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar,imageScale, false, false, true, false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd,destroySoundEffect,
                 textureWidth, textureHeight, numFrames, 
@@ -108,7 +108,7 @@ namespace EvolutionFightingForSurvival
         }
         void defineTurtleLeg(ContentManager contentManager){
             partName = "Heavy Paddles";
-            thisAppTexture = textureList[33];
+            thisAppTexture = textureList[(int)partOpts.turtleLeg];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // Seven frames at 10 frames per second gives a stroke of 0.7 seconds.
@@ -138,7 +138,7 @@ namespace EvolutionFightingForSurvival
 
             evolveOpts = new List<int>(10);
             // This evolve list has a single entry, so this part offers only one evolve option.
-            evolveOpts.Add(32);
+            evolveOpts.Add((int)partOpts.frogLeg);
 
             nomMassPerPix = 0.85f;
             part2ImageScalar = 0.3f;
@@ -160,8 +160,7 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             #endregion
             isPlant = false;
-            // The second argument, 33, matches textureList[33] above.
-            partsChars.Add(new PartChars(4, 33, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.turtleLeg, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar, imageScale, false,false, true, false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect,
                 textureWidth, textureHeight, numFrames, 
@@ -174,7 +173,7 @@ namespace EvolutionFightingForSurvival
         #region Crayfish image
         void defineCrayfishTail(ContentManager contentManager){
             partName = "Armored";
-            thisAppTexture = textureList[11];
+            thisAppTexture = textureList[(int)partOpts.crayfishTail];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // Five frames at 20 frames per second take 5 / 20 = 0.25 seconds per cycle.
@@ -211,7 +210,7 @@ namespace EvolutionFightingForSurvival
             maxHealth = 30;
 
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(3);
+            evolveOpts.Add((int)partOpts.flagellum);
 
             nomMassPerPix = 1.2f;
             part2ImageScalar = 0.85f;
@@ -233,9 +232,9 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             #endregion
             isPlant = false;
-            // The first argument is 4 here and for both turtle parts, while the other parts shown
-            // pass 1.
-            partsChars.Add(new PartChars(4, 11, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            // The first argument is partTypes.movement here and for both turtle parts, while the
+            // other parts shown pass partTypes.attack.
+            partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.crayfishTail, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar,imageScale, true, false, true,false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd,destroySoundEffect, 
                 textureWidth, textureHeight, numFrames, 
@@ -248,7 +247,7 @@ namespace EvolutionFightingForSurvival
         #region Sawfish image
         void defineSpike(ContentManager contentManager){
             partName = "Spike";
-            thisAppTexture = textureList[1];
+            thisAppTexture = textureList[(int)partOpts.spike];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // A single frame means the one-entry position sets cover every frame, and framesPerSec
@@ -275,25 +274,25 @@ namespace EvolutionFightingForSurvival
 
             evolveOpts = new List<int>(10);
             // The debugMode build offers a longer evolve list (eight options instead of five).
-            // Both lists start with 24 and share 35, 34 and 0.
+            // Both lists start with earwigTail and share fin, stabbingSpike and armor.
             if (!debugMode)
             {
-                evolveOpts.Add(24);
-                evolveOpts.Add(35);
-                evolveOpts.Add(34);
-                evolveOpts.Add(0);
-                evolveOpts.Add(3);
+                evolveOpts.Add((int)partOpts.earwigTail);
+                evolveOpts.Add((int)partOpts.fin);
+                evolveOpts.Add((int)partOpts.stabbingSpike);
+                evolveOpts.Add((int)partOpts.armor);
+                evolveOpts.Add((int)partOpts.flagellum);
             }
             else
             {
-                evolveOpts.Add(24);
-                evolveOpts.Add(36);
-                evolveOpts.Add(38);
-                evolveOpts.Add(35);
-                evolveOpts.Add(39);
-                evolveOpts.Add(34);
-                evolveOpts.Add(0);
-                evolveOpts.Add(10);
+                evolveOpts.Add((int)partOpts.earwigTail);
+                evolveOpts.Add((int)partOpts.scorpionTail);
+                evolveOpts.Add((int)partOpts.scorpionTailBigSpike);
+                evolveOpts.Add((int)partOpts.fin);
+                evolveOpts.Add((int)partOpts.stabbingFin);
+                evolveOpts.Add((int)partOpts.stabbingSpike);
+                evolveOpts.Add((int)partOpts.armor);
+                evolveOpts.Add((int)partOpts.bigCrabClaw);
             }
 
             nomMassPerPix = 1.2f;
@@ -320,7 +319,7 @@ namespace EvolutionFightingForSurvival
             // literal booleans instead.
             attacks = true; defends = false; moves = false; eats = false;
             isPlant = false;
-            partsChars.Add(new PartChars(1, 1, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.attack, (int)partOpts.spike, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar, imageScale, attacks, defends, moves, eats,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect,
                 textureWidth, textureHeight, numFrames,
@@ -333,7 +332,7 @@ namespace EvolutionFightingForSurvival
         #region Earwig image
         void defineEarwigTail(ContentManager contentManager){
             partName = "Swinging Spike";
-            thisAppTexture = textureList[24];
+            thisAppTexture = textureList[(int)partOpts.earwigTail];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // At 40 frames per second, 6 frames take 0.15 seconds.
@@ -382,10 +381,10 @@ namespace EvolutionFightingForSurvival
             maxHealth = 60;
 
             evolveOpts = new List<int>(10);
-            // Evolve options 1 and 36 appear here, and 36 is also offered by the spike in
-            // debugMode.
-            evolveOpts.Add(1);
-            evolveOpts.Add(36);
+            // Evolve options spike and scorpionTail appear here, and scorpionTail is also offered
+            // by the spike in debugMode.
+            evolveOpts.Add((int)partOpts.spike);
+            evolveOpts.Add((int)partOpts.scorpionTail);
 
             nomMassPerPix = 1f;
             part2ImageScalar = 0.05f;
@@ -406,7 +405,7 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             #endregion
             isPlant = false;
-            partsChars.Add(new PartChars(1, 24, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.attack, (int)partOpts.earwigTail, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar, imageScale, false, false,false, false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect,
                 textureWidth, textureHeight, numFrames,
@@ -419,7 +418,7 @@ namespace EvolutionFightingForSurvival
 
         void defineStabbingSpike(ContentManager contentManager){
             partName = "Stabbing Spike";
-            thisAppTexture = textureList[34];
+            thisAppTexture = textureList[(int)partOpts.stabbingSpike];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // Four frames at 10 frames per second gives a 0.4-second stab. The three position sets
@@ -466,7 +465,7 @@ namespace EvolutionFightingForSurvival
             #endregion
             maxHealth = 10;
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(1);
+            evolveOpts.Add((int)partOpts.spike);
 
             nomMassPerPix = 1f;
             part2ImageScalar = 0.5f;
@@ -487,7 +486,7 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             #endregion
             isPlant = false;
-            partsChars.Add(new PartChars(1, 34, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.attack, (int)partOpts.stabbingSpike, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar, imageScale, false, false, false, false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd,destroySoundEffect,
                 textureWidth, textureHeight, numFrames,
@@ -499,7 +498,7 @@ namespace EvolutionFightingForSurvival
         #region Eel image
         void defineFin(ContentManager contentManager){
             partName = "Fin";
-            thisAppTexture = textureList[35];
+            thisAppTexture = textureList[(int)partOpts.fin];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             // Six frames at 10 frames per second take 0.6 seconds. At 30 frames per second, the
@@ -549,10 +548,10 @@ namespace EvolutionFightingForSurvival
             maxHealth = 50;  
 
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(1);
-            // The fin offers 39, the stabbing fin's texture index, and the stabbing fin offers 35
-            // back, so each can evolve into the other.
-            evolveOpts.Add(39);
+            evolveOpts.Add((int)partOpts.spike);
+            // The fin offers stabbingFin, and the stabbing fin offers fin back, so each can evolve
+            // into the other.
+            evolveOpts.Add((int)partOpts.stabbingFin);
 
             // At 0.1, the mass per pixel is the lowest of the parts shown here. The stabbing fin
             // uses the same value.
@@ -576,7 +575,7 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             #endregion
             isPlant = false;
-            partsChars.Add(new PartChars(1, 35, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.attack, (int)partOpts.fin, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar, imageScale, false, false, false, false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd,destroySoundEffect,
                 textureWidth, textureHeight, numFrames,
@@ -590,7 +589,7 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         void defineStabbingFin(ContentManager contentManager){
             partName = "Stabbing Fin";
-            thisAppTexture = textureList[39];
+            thisAppTexture = textureList[(int)partOpts.stabbingFin];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 6;
@@ -639,8 +638,8 @@ namespace EvolutionFightingForSurvival
             maxHealth = 65;
 
             evolveOpts = new List<int>(10);
-            evolveOpts.Add(1);
-            evolveOpts.Add(35);
+            evolveOpts.Add((int)partOpts.spike);
+            evolveOpts.Add((int)partOpts.fin);
 
             nomMassPerPix = 0.1f;
             part2ImageScalar = 0.2f;
@@ -661,7 +660,7 @@ namespace EvolutionFightingForSurvival
             destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
             #endregion
             isPlant = false;
-            partsChars.Add(new PartChars(1, 39, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
+            partsChars.Add(new PartChars((int)partTypes.attack, (int)partOpts.stabbingFin, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth,
                 framesPerSec, part2ImageScalar, imageScale, false, false, false,false,
                 nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect,
                 textureWidth, textureHeight, numFrames,

@@ -18,7 +18,7 @@ namespace EvolutionFightingForSurvival
     void defineBoneJaw(ContentManager contentManager)
     {      
       partName = "Jaws";
-      thisAppTexture = textureList[40];
+      thisAppTexture = textureList[(int)partOpts.boneJaw];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 5;
@@ -51,8 +51,8 @@ namespace EvolutionFightingForSurvival
       // These are the evolution options for this part, in the order listed. The 10 is starting
       // capacity, not a cap.
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(7);
-      evolveOpts.Add(4);
+      evolveOpts.Add((int)partOpts.simpleMouth);
+      evolveOpts.Add((int)partOpts.jaw);
 
       nomMassPerPix = 3.0f;
       part2ImageScalar = 0.3f;
@@ -74,10 +74,10 @@ namespace EvolutionFightingForSurvival
       destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
       isPlant = false;
 
-      // The second argument is the texture index and must match the textureList index read above
-      // (40). It is passed separately, so changing one without the other splits the art from the
+      // The second argument must name the part option whose texture is read above (boneJaw).
+      // It is passed separately, so changing one without the other splits the art from the
       // saved data.
-      partsChars.Add(new PartChars(0, 40, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, 
+      partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.boneJaw, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, 
         destroySoundEffect, textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));
     
     }
@@ -88,7 +88,7 @@ namespace EvolutionFightingForSurvival
     void defineCarpHead(ContentManager contentManager)
     {      
       partName = "Suckermouth";
-      thisAppTexture = textureList[14];
+      thisAppTexture = textureList[(int)partOpts.carpHead];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 3;
@@ -109,8 +109,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 10;
 
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(7);
-      evolveOpts.Add(41);
+      evolveOpts.Add((int)partOpts.simpleMouth);
+      evolveOpts.Add((int)partOpts.frogHead);
 
       nomMassPerPix = 1.3f;
       part2ImageScalar = 0.8f;
@@ -130,7 +130,7 @@ namespace EvolutionFightingForSurvival
       destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
       isPlant = false;
 
-      partsChars.Add(new PartChars(0, 14, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, 
+      partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.carpHead, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, 
         destroySoundEffect, textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));
     
     }
@@ -141,7 +141,7 @@ namespace EvolutionFightingForSurvival
     void defineSnapperHead(ContentManager contentManager)
     {      
       partName = "Snapping";
-      thisAppTexture = textureList[8];
+      thisAppTexture = textureList[(int)partOpts.snapperHead];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 10;
@@ -208,8 +208,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 25;
 
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(7);
-      evolveOpts.Add(37);
+      evolveOpts.Add((int)partOpts.simpleMouth);
+      evolveOpts.Add((int)partOpts.snapperWTongue);
 
       nomMassPerPix = 4.0f;
       part2ImageScalar = 0.6f;
@@ -229,7 +229,7 @@ namespace EvolutionFightingForSurvival
       destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
       isPlant = false;
 
-      partsChars.Add(new PartChars(0, 8, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
+      partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.snapperHead, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
         textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));
     
     }
@@ -241,7 +241,7 @@ namespace EvolutionFightingForSurvival
     void defineFrogHead(ContentManager contentManager)
     {      
       partName = "Shooting Tongue";
-      thisAppTexture = textureList[41];
+      thisAppTexture = textureList[(int)partOpts.frogHead];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 4;
@@ -281,8 +281,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 15;
 
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(7);
-      evolveOpts.Add(14);
+      evolveOpts.Add((int)partOpts.simpleMouth);
+      evolveOpts.Add((int)partOpts.carpHead);
 
       // The mass per pixel is very low (0.1) compared with the jaw parts (3.0 to 12.0), so this
       // head adds little mass.
@@ -304,7 +304,7 @@ namespace EvolutionFightingForSurvival
       destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
       isPlant = false;
 
-      partsChars.Add(new PartChars(0, 41, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
+      partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.frogHead, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
         textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));
     
     }
@@ -316,7 +316,7 @@ namespace EvolutionFightingForSurvival
     void defineSnapperHeadWTongue(ContentManager contentManager)
     {      
       partName = "Snapping Tongue";
-      thisAppTexture = textureList[37];
+      thisAppTexture = textureList[(int)partOpts.snapperWTongue];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 4;
@@ -367,8 +367,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 40;
 
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(7);
-      evolveOpts.Add(8);
+      evolveOpts.Add((int)partOpts.simpleMouth);
+      evolveOpts.Add((int)partOpts.snapperHead);
 
       nomMassPerPix = 12.0f;
       part2ImageScalar = 0.3f;
@@ -388,19 +388,19 @@ namespace EvolutionFightingForSurvival
       destroySoundEffect = contentManager.Load<SoundEffect>(@"Sounds\breakingIce");
       isPlant = false;
 
-      partsChars.Add(new PartChars(0, 37, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, 
+      partsChars.Add(new PartChars((int)partTypes.mouth, (int)partOpts.snapperWTongue, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, false, true, nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, 
         destroySoundEffect, textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));
     
     }
 
     /// <summary>
-    /// Defines the Flagellum, a thrust part. It is built with category 4 like the other limbs,
-    /// where the heads use 0, and with the opposite pair of flags.
+    /// Defines the Flagellum, a thrust part. It is built with partTypes.movement like the other
+    /// limbs, where the heads use partTypes.mouth, and with the opposite pair of flags.
     /// </summary>
     void defineFlagellum(ContentManager contentManager)
     {     
       partName = "Flagellum";
-      thisAppTexture = textureList[3];
+      thisAppTexture = textureList[(int)partOpts.flagellum];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 8;
@@ -426,19 +426,19 @@ namespace EvolutionFightingForSurvival
       // fixed at four entries.
       if (debugMode == false)
       {
-        evolveOpts.Add(2);
-        evolveOpts.Add(11);
-        evolveOpts.Add(1);
-        evolveOpts.Add(17);
+        evolveOpts.Add((int)partOpts.paddle);
+        evolveOpts.Add((int)partOpts.crayfishTail);
+        evolveOpts.Add((int)partOpts.spike);
+        evolveOpts.Add((int)partOpts.grasshopperLeg);
       }
       else
       {
 
-        evolveOpts.Add(2);
-        evolveOpts.Add(29);
-        evolveOpts.Add(11);
-        evolveOpts.Add(17);
-        evolveOpts.Add(32);
+        evolveOpts.Add((int)partOpts.paddle);
+        evolveOpts.Add((int)partOpts.turtleFlipper);
+        evolveOpts.Add((int)partOpts.crayfishTail);
+        evolveOpts.Add((int)partOpts.grasshopperLeg);
+        evolveOpts.Add((int)partOpts.frogLeg);
       }
      
       nomMassPerPix = 1.0f;
@@ -463,7 +463,7 @@ namespace EvolutionFightingForSurvival
       isPlant = false;
 
  
-      partsChars.Add(new PartChars(4, 3, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
+      partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.flagellum, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
         textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));             
     }
 
@@ -473,7 +473,7 @@ namespace EvolutionFightingForSurvival
     void definePaddles(ContentManager contentManager)
     {     
       partName = "Paddles";
-      thisAppTexture = textureList[2];
+      thisAppTexture = textureList[(int)partOpts.paddle];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 7;
@@ -527,8 +527,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 5;
       
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(29);
-      evolveOpts.Add(3);
+      evolveOpts.Add((int)partOpts.turtleFlipper);
+      evolveOpts.Add((int)partOpts.flagellum);
      
       nomMassPerPix = 1.0f;
       part2ImageScalar = 0.06f;
@@ -555,7 +555,7 @@ namespace EvolutionFightingForSurvival
       isPlant = false;
 
  
-      partsChars.Add(new PartChars(4, 2, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
+      partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.paddle, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
         textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef, eatMeatRateCoef, symetrical, isPlant, partName));             
     }
 
@@ -565,7 +565,7 @@ namespace EvolutionFightingForSurvival
     void defineGrasshopperLeg(ContentManager contentManager)
     {     
       partName = "Kicking";  
-      thisAppTexture = textureList[17];
+      thisAppTexture = textureList[(int)partOpts.grasshopperLeg];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       numFrames = 13;
@@ -642,8 +642,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 10;
 
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(3);
-      evolveOpts.Add(32);
+      evolveOpts.Add((int)partOpts.flagellum);
+      evolveOpts.Add((int)partOpts.frogLeg);
       
       nomMassPerPix = 0.8f;      
       part2ImageScalar = 0.05f;
@@ -666,7 +666,7 @@ namespace EvolutionFightingForSurvival
       isPlant = false;
 
       
-      partsChars.Add(new PartChars(4, 17, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
+      partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.grasshopperLeg, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
         textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));             
     }    
 
@@ -676,7 +676,7 @@ namespace EvolutionFightingForSurvival
     void defineFrogLeg(ContentManager contentManager)
     {     
       partName = "Webbed Kicking";     
-      thisAppTexture = textureList[32];
+      thisAppTexture = textureList[(int)partOpts.frogLeg];
       textureWidth = thisAppTexture.Width;
       textureHeight = thisAppTexture.Height;
       // Copies rightSeq into leftSeq before this part's own values are set.
@@ -733,8 +733,8 @@ namespace EvolutionFightingForSurvival
       maxHealth = 15;
 
       evolveOpts = new List<int>(10);
-      evolveOpts.Add(3);
-      evolveOpts.Add(17);
+      evolveOpts.Add((int)partOpts.flagellum);
+      evolveOpts.Add((int)partOpts.grasshopperLeg);
 
       nomMassPerPix = 0.8f;      
       part2ImageScalar = 0.07f;
@@ -757,7 +757,7 @@ namespace EvolutionFightingForSurvival
       isPlant = false;
 
       
-      partsChars.Add(new PartChars(4, 32, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
+      partsChars.Add(new PartChars((int)partTypes.movement, (int)partOpts.frogLeg, evolveOpts, attackStrength, attackPosList, attackRadiusPerc, maxHealth, framesPerSec, part2ImageScalar, imageScale, false, false, true, false,nomDragCoef, activatedDragCoef, soundEffect, soundStartFrameInd, destroySoundEffect, 
         textureWidth, textureHeight, numFrames, nomMassPerPix, thrustCoef, thrustDeg, thrustRevCoef,eatMeatRateCoef, symetrical, isPlant, partName));             
     }
   }

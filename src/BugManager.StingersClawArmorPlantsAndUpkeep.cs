@@ -24,7 +24,7 @@ namespace EvolutionFightingForSurvival
         private void defineScorpionTail(ContentManager contentManager)
         {
             partName = "Stinger";
-            thisAppTexture = textureList[36];
+            thisAppTexture = textureList[(Int32)partOpts.scorpionTail];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 12;
@@ -144,11 +144,11 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
 
-            // Indices of the parts this one can evolve into. Here 38 is the Big Stinger texture
-            // index, so the two stinger parts can evolve into each other.
-            evolveOpts.Add(1); // the evolve options that this base part can evolve into
-            evolveOpts.Add(24);
-            evolveOpts.Add(38);
+            // The parts this one can evolve into. scorpionTailBigSpike is the Big Stinger, so the
+            // two stinger parts can evolve into each other.
+            evolveOpts.Add((Int32)partOpts.spike); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.earwigTail);
+            evolveOpts.Add((Int32)partOpts.scorpionTailBigSpike);
 
 
 
@@ -210,7 +210,7 @@ namespace EvolutionFightingForSurvival
         private void defineScorpionTailBigSpike(ContentManager contentManager)
         {
             partName = "Big Stinger";
-            thisAppTexture = textureList[38];
+            thisAppTexture = textureList[(Int32)partOpts.scorpionTailBigSpike];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 12;
@@ -321,11 +321,10 @@ namespace EvolutionFightingForSurvival
             
 
 
-            evolveOpts.Add(1); // the evolve options that this base part can evolve into
-            evolveOpts.Add(24);
-            // 36 is the Stinger texture index, so the big stinger can evolve back into the small
-            // one.
-            evolveOpts.Add(36);
+            evolveOpts.Add((Int32)partOpts.spike); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.earwigTail);
+            // scorpionTail is the Stinger, so the big stinger can evolve back into the small one.
+            evolveOpts.Add((Int32)partOpts.scorpionTail);
 
 
 
@@ -374,7 +373,7 @@ namespace EvolutionFightingForSurvival
         private void defineArmor(ContentManager contentManager)
         {
             partName = "Armor";
-            thisAppTexture = textureList[0];
+            thisAppTexture = textureList[(Int32)partOpts.armor];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -406,8 +405,8 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
 
-            evolveOpts.Add(1); // the evolve options that this base part can evolve into
-            evolveOpts.Add(10);
+            evolveOpts.Add((Int32)partOpts.spike); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.bigCrabClaw);
 
 
 
@@ -461,7 +460,7 @@ namespace EvolutionFightingForSurvival
         private void defineBigCrabClaw(ContentManager contentManager)
         {
             partName = "Claw";
-            thisAppTexture = textureList[10];
+            thisAppTexture = textureList[(Int32)partOpts.bigCrabClaw];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 9;
@@ -495,9 +494,8 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
 
-            evolveOpts.Add(1); // the evolve options that this base part can evolve into
-            // Written as 00 but the value is 0, so this adds evolve option index 0.
-            evolveOpts.Add(00);
+            evolveOpts.Add((Int32)partOpts.spike); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.armor);
 
 
 
@@ -547,7 +545,7 @@ namespace EvolutionFightingForSurvival
         private void definePlant1(ContentManager contentManager)
         {
             partName = "Plant1";
-            thisAppTexture = textureList[25];
+            thisAppTexture = textureList[(Int32)partOpts.Plant1];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -578,9 +576,8 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
             
-            // A plant's only evolve option is its own texture index (25), so it stays the same
-            // plant.
-            evolveOpts.Add(25); // the evolve options that this base part can evolve into
+            // A plant's only evolve option is its own part option, so it stays the same plant.
+            evolveOpts.Add((Int32)partOpts.Plant1); // the evolve options that this base part can evolve into
 
 
 
@@ -622,12 +619,12 @@ namespace EvolutionFightingForSurvival
         }
 
         /// <summary>
-        /// Same as Plant1 but with texture 26 and a smaller image.
+        /// Same as Plant1 but with the Algae1 texture and a smaller image.
         /// </summary>
         private void defineAlgae1(ContentManager contentManager)
         {
             partName = "Algae";
-            thisAppTexture = textureList[26];
+            thisAppTexture = textureList[(Int32)partOpts.Algae1];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 1;
@@ -655,7 +652,7 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
             
-            evolveOpts.Add(26); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.Algae1); // the evolve options that this base part can evolve into
 
 
 
@@ -696,13 +693,13 @@ namespace EvolutionFightingForSurvival
 
 
         /// <summary>
-        /// Six-frame animated plant drawn at 10x scale. It evolves to index 26, the Algae texture,
-        /// not its own.
+        /// Six-frame animated plant drawn at 10x scale. It evolves to Algae1, not to its own part
+        /// option.
         /// </summary>
         private void defineStrangePlant1(ContentManager contentManager)
         {
             partName = "Strange Plant1";
-            thisAppTexture = textureList[27]; 
+            thisAppTexture = textureList[(Int32)partOpts.strangePlant1]; 
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 6;
@@ -730,7 +727,7 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
             
-            evolveOpts.Add(26); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.Algae1); // the evolve options that this base part can evolve into
 
 
 
@@ -769,12 +766,12 @@ namespace EvolutionFightingForSurvival
         }
 
         /// <summary>
-        /// Eleven-frame plant at 8x scale; its evolve option points back to its own index, 28.
+        /// Eleven-frame plant at 8x scale; its evolve option points back to itself.
         /// </summary>
         private void defineYellowPlant(ContentManager contentManager)
         {
             partName = "Yellow Plant";
-            thisAppTexture = textureList[28];
+            thisAppTexture = textureList[(Int32)partOpts.yellowPlant];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 11;
@@ -802,7 +799,7 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
             
-            evolveOpts.Add(28); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.yellowPlant); // the evolve options that this base part can evolve into
 
 
 
@@ -841,12 +838,12 @@ namespace EvolutionFightingForSurvival
         }
 
         /// <summary>
-        /// Twelve-frame plant at 12x scale; texture 30, evolving to itself.
+        /// Twelve-frame plant at 12x scale; evolving to itself.
         /// </summary>
         private void defineBluePlant(ContentManager contentManager)
         {
             partName = "Blue Plant";
-            thisAppTexture = textureList[30];
+            thisAppTexture = textureList[(Int32)partOpts.bluePlant];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 12;
@@ -874,7 +871,7 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
             
-            evolveOpts.Add(30); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.bluePlant); // the evolve options that this base part can evolve into
 
 
 
@@ -913,12 +910,12 @@ namespace EvolutionFightingForSurvival
         }
 
         /// <summary>
-        /// The largest plant, at 20x scale, with six frames; texture 31, evolving to itself.
+        /// The largest plant, at 20x scale, with six frames; evolving to itself.
         /// </summary>
         private void defineOtherBluePlant(ContentManager contentManager)
         {
             partName = "Other Blue Plant";
-            thisAppTexture = textureList[31];
+            thisAppTexture = textureList[(Int32)partOpts.otherBluePlant];
             textureWidth = thisAppTexture.Width;
             textureHeight = thisAppTexture.Height;
             numFrames = 6;
@@ -946,7 +943,7 @@ namespace EvolutionFightingForSurvival
             evolveOpts = new List<Int32>(10);  // no need to set the capacity, lists dynamically update size as they go
             
             
-            evolveOpts.Add(31); // the evolve options that this base part can evolve into
+            evolveOpts.Add((Int32)partOpts.otherBluePlant); // the evolve options that this base part can evolve into
 
 
 
