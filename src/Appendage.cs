@@ -219,7 +219,7 @@ namespace EvolutionFightingForSurvival
             partName = partChars.partName;
 
             //--related to general appendage type
-            appType = partChars.partType; //1 = armor/structure, 2 = spike/attack, 3 = paddle/motive
+            appType = partChars.partType; //a BugManager.partTypes value
             appOpt = partChars.partOpt;
             helpsMove = partChars.helpsMove;
 
@@ -269,9 +269,8 @@ namespace EvolutionFightingForSurvival
 
             bodyRelPosVec = inBodyRelPosVec;
 
-            // Motive paddles (type 3) and type 0 parts always take a rotation of 0, whatever
-            // rotation was passed in.
-            if (partChars.partType == 3 || partChars.partType == 0) {
+            // Bodies and mouths always take a rotation of 0, whatever rotation was passed in.
+            if (partChars.partType == (int)BugManager.partTypes.body || partChars.partType == (int)BugManager.partTypes.mouth) {
                 defRotDeg = 0;
             } else {
                 defRotDeg = inputDefRotDeg;
@@ -295,12 +294,12 @@ namespace EvolutionFightingForSurvival
             rightTorque = 0;
             leftTorque = 0;
 
-            // Integer division; for a paddle the pivot sits at the middle of one frame, for other
+            // Integer division; for a body the pivot sits at the middle of one frame, for other
             // animated parts at the bottom of one frame, and for a still image at the bottom of
-            // the whole texture. For example, height 400 with 4 frames gives 50 for a paddle and
+            // the whole texture. For example, height 400 with 4 frames gives 50 for a body and
             // 100 otherwise.
             origin.X = partChars.textureWidth / 2;
-			if (appType == 3 && numFrames > 0)
+			if (appType == (int)BugManager.partTypes.body && numFrames > 0)
 			{
 				origin.Y = partChars.textureHeight / (2 * numFrames);
 			} else if (numFrames > 0) {
@@ -707,7 +706,7 @@ namespace EvolutionFightingForSurvival
             {
                 appHealthColor = Color.Lerp(Color.Gray, Color.White, curHealth / defendStrength);
             }
-            else if (appOpt == 7)
+            else if (appOpt == (int)BugManager.partOpts.simpleMouth)
             {
                 appHealthColor = Color.White;
             }
@@ -765,7 +764,7 @@ namespace EvolutionFightingForSurvival
 				drawFrame.Y = frameRect.Y + overlapTop;
 				drawFrame.Height = (frameRect.Height - (overlapTop * 2));
 
-				if (appType == 3)
+				if (appType == (int)BugManager.partTypes.body)
 				{
 					origin.Y = textureHeight / (2f * numFrames);
 				}
@@ -815,10 +814,10 @@ namespace EvolutionFightingForSurvival
                 testOrigin.X = testMarker.Width / 2;
                 testOrigin.Y = testMarker.Height / 2;
                 Color testMarkerColor;
-                if(appType == 1)
+                if(appType == (int)BugManager.partTypes.attack)
                 {
                     testMarkerColor = Color.GreenYellow;
-                }else if(appType  == 0)
+                }else if(appType == (int)BugManager.partTypes.mouth)
                 {
                     testMarkerColor = Color.White;
                 }

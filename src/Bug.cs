@@ -180,10 +180,10 @@ namespace EvolutionFightingForSurvival
             worldSizeX = Convert.ToInt32(inputWorldSize.X);
             worldSizeY = Convert.ToInt32(inputWorldSize.Y);
 
-            initOtherAppOpts.Add(0);
-            initOtherAppOpts.Add(2);
-            initOtherAppOpts.Add(1);
-            initOtherAppOpts.Add(3);
+            initOtherAppOpts.Add((int)BugManager.partOpts.armor);
+            initOtherAppOpts.Add((int)BugManager.partOpts.paddle);
+            initOtherAppOpts.Add((int)BugManager.partOpts.spike);
+            initOtherAppOpts.Add((int)BugManager.partOpts.flagellum);
 
         }
 
@@ -877,39 +877,39 @@ namespace EvolutionFightingForSurvival
         {
             if (level == 2)
             {
-                specBug(15, 14, null, null, null, null);
+                specBug((int)BugManager.partOpts.seaSlaterBody, (int)BugManager.partOpts.carpHead, null, null, null, null);
             }
             else if (level == 1)
             {
-                specBug(23, 8, 34, 2, null, null);
+                specBug((int)BugManager.partOpts.oregonHairCrab, (int)BugManager.partOpts.snapperHead, (int)BugManager.partOpts.stabbingSpike, (int)BugManager.partOpts.paddle, null, null);
             }
             else if (level == 3)
             {
-                specBug(21, 41, 32, 35, null, null);
+                specBug((int)BugManager.partOpts.chineseMittenCrab, (int)BugManager.partOpts.frogHead, (int)BugManager.partOpts.frogLeg, (int)BugManager.partOpts.fin, null, null);
             }
             else if (level == 4)
             {
-                specBug(15, 41, 29, 34, null, null);
+                specBug((int)BugManager.partOpts.seaSlaterBody, (int)BugManager.partOpts.frogHead, (int)BugManager.partOpts.turtleFlipper, (int)BugManager.partOpts.stabbingSpike, null, null);
             }
             else if (level == 5)
             {
-                specBug(18, 40, 11, 29, 34, null);
+                specBug((int)BugManager.partOpts.snappingTurtleBody, (int)BugManager.partOpts.boneJaw, (int)BugManager.partOpts.crayfishTail, (int)BugManager.partOpts.turtleFlipper, (int)BugManager.partOpts.stabbingSpike, null);
             }
             else if (level == 6)
             {
-                specBug(19, 40, 29, 0, 0, null);
+                specBug((int)BugManager.partOpts.spinyKingCrabBody, (int)BugManager.partOpts.boneJaw, (int)BugManager.partOpts.turtleFlipper, (int)BugManager.partOpts.armor, (int)BugManager.partOpts.armor, null);
             }
             else if (level == 7)
             {
-                specBug(18, 37, 38, 32, 39, 0);
+                specBug((int)BugManager.partOpts.snappingTurtleBody, (int)BugManager.partOpts.snapperWTongue, (int)BugManager.partOpts.scorpionTailBigSpike, (int)BugManager.partOpts.frogLeg, (int)BugManager.partOpts.stabbingFin, (int)BugManager.partOpts.armor);
             }
             else if (level == 8)
             {
-                specBug(20, 40, 38, 29, 38, 38);
+                specBug((int)BugManager.partOpts.kelpCrabBody, (int)BugManager.partOpts.boneJaw, (int)BugManager.partOpts.scorpionTailBigSpike, (int)BugManager.partOpts.turtleFlipper, (int)BugManager.partOpts.scorpionTailBigSpike, (int)BugManager.partOpts.scorpionTailBigSpike);
             }
             else if (level == 9)
             {
-                specBug(19, 37, 34, 34, 29, 34);
+                specBug((int)BugManager.partOpts.spinyKingCrabBody, (int)BugManager.partOpts.snapperWTongue, (int)BugManager.partOpts.stabbingSpike, (int)BugManager.partOpts.stabbingSpike, (int)BugManager.partOpts.turtleFlipper, (int)BugManager.partOpts.stabbingSpike);
             }
             updatePos(gametime2);
             getBugSpecs();
@@ -1074,33 +1074,33 @@ namespace EvolutionFightingForSurvival
                         int randNumUp = randNum.Next(0, 100);
                         if (randNumUp < 20)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 25, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.Plant1, false, -1, true);
                         }
                         else if (randNumUp < 40)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 26, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.Algae1, false, -1, true);
                         }
                         else if (randNumUp < 60)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 27, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.strangePlant1, false, -1, true);
                         }
                         else if (randNumUp < 80)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 28, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.yellowPlant, false, -1, true);
                         }
                         else if (randNumUp < 100)
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 30, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.bluePlant, false, -1, true);
                         }
                         else
                         {
-                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 31, false, -1, true);
+                            thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.otherBluePlant, false, -1, true);
                         }
                         isPlant = true;
                     }
                     else
                     {
-                        thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), 5, false, -1, true);
+                        thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.body), (int)BugManager.partOpts.waterbugBody, false, -1, true);
                     }
                     yToHeightRatio = 0;
                     heightRadius = appendages[0].textureHeight * 0.5f * appendages[0].imageScale * appendages[0].fullGrownScale.Y * appendages[0].percGrown;
@@ -1131,7 +1131,7 @@ namespace EvolutionFightingForSurvival
                 if (parentBug == null)
                 {
                     thisTexArray[0] = texJaw[0, 0];
-                    thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.mouth), 7, false, -1, newGameComp);
+                    thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, (int)(BugManager.partTypes.mouth), (int)BugManager.partOpts.simpleMouth, false, -1, newGameComp);
                 }
                 else
                 {
@@ -1183,7 +1183,7 @@ namespace EvolutionFightingForSurvival
                                 yToHeightRatio = 0.5f;
                                 relPosVec.Y = 0.01f;
                                 relPosVec.X = appendages[0].textureWidth * (appendages[0].percGrown * appendages[0].imageScale) * appendages[0].fullGrownScale.X;
-                                thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, null, 3, true, -1, newGameComp);
+                                thisTexArray = addModAppendage(thisTexArray, partsChars, null, relPosVec, null, (int)BugManager.partOpts.flagellum, true, -1, newGameComp);
                                 // For the player's starting creature, the first pair is placed on
                                 // opposite sides at a fixed height.
                                 modAppLocation(0.01f, appendages[i], false);
@@ -1191,7 +1191,7 @@ namespace EvolutionFightingForSurvival
                             }
                             else
                             {
-                                thisTexArray = addModAppendage(thisTexArray, partsChars, null, null, null, 3, true, -1, newGameComp);
+                                thisTexArray = addModAppendage(thisTexArray, partsChars, null, null, null, (int)BugManager.partOpts.flagellum, true, -1, newGameComp);
                             }
                             
                         }

@@ -378,22 +378,22 @@ namespace EvolutionFightingForSurvival
             textTreePos = new Vector2();
             textTreePos.X = viewportSize.X * (selectionX) - treeAttack.Width * textTreeScale / 2 +20;
             textTreePos.Y = viewportSize.Y*0.45f;
-            // The tree graphic depends on appType: 1 or 2 draws the attack tree, 4 motive, 3
-            // bodies, 0 heads. Any other value draws no tree.
-            if (bugs[newBugInd].appendages[appDataInd].appType == 1 || bugs[newBugInd].appendages[appDataInd].appType == 2)
+            // The tree graphic follows the part type; attack and defend parts share the attack
+            // tree.
+            if (bugs[newBugInd].appendages[appDataInd].appType == (int)partTypes.attack || bugs[newBugInd].appendages[appDataInd].appType == (int)partTypes.defend)
             {
                 // A depth of 0.01 puts the tree in front of everything else on this screen.
                 spriteBatch.Draw(treeAttack, textTreePos, null, Color.White*0.9f, 0, Vector2.Zero, textTreeScale, SpriteEffects.None,0.01f);
             }
-            else if (bugs[newBugInd].appendages[appDataInd].appType == 4)
+            else if (bugs[newBugInd].appendages[appDataInd].appType == (int)partTypes.movement)
             {
                 spriteBatch.Draw(treeMotive, textTreePos, null, Color.White*0.9f, 0, Vector2.Zero, textTreeScale, SpriteEffects.None, 0.01f);
             }
-            else if (bugs[newBugInd].appendages[appDataInd].appType == 3)
+            else if (bugs[newBugInd].appendages[appDataInd].appType == (int)partTypes.body)
             {
                 spriteBatch.Draw(treeBodies, textTreePos, null, Color.White * 0.9f, 0, Vector2.Zero, textTreeScale, SpriteEffects.None, 0.01f);
             }
-            else if (bugs[newBugInd].appendages[appDataInd].appType == 0)
+            else if (bugs[newBugInd].appendages[appDataInd].appType == (int)partTypes.mouth)
             {
                 spriteBatch.Draw(treeHeads, textTreePos, null, Color.White * 0.9f, 0, Vector2.Zero, textTreeScale, SpriteEffects.None, 0.01f);
             }

@@ -645,7 +645,7 @@ namespace EvolutionFightingForSurvival
                         }
                         if (keystate.IsKeyDown(Keys.Up) | leftThumbVec.Y > 0 | rightThumbVec.Y > 0| GamePad.GetState(playerInd).DPad.Up == ButtonState.Pressed)
                         {
-                            bugs[i].curThrustDir = 1; //accel forward
+                            bugs[i].curThrustDir = (int)Bug.moveOptions.Up; //accel forward
                             // Only the left stick scales thrust. The right stick and D-pad give
                             // full thrust of 1 or -1.
                             if (leftThumbVec.Y > 0) //if using thumb stick modulate thrust by pressure
@@ -659,7 +659,7 @@ namespace EvolutionFightingForSurvival
                         }
                         else if (keystate.IsKeyDown(Keys.Down) | leftThumbVec.Y < 0 | rightThumbVec.Y < 0 | GamePad.GetState(playerInd).DPad.Down == ButtonState.Pressed)
                         {
-                            bugs[i].curThrustDir = 2; //accel reverse
+                            bugs[i].curThrustDir = (int)Bug.moveOptions.Down; //accel reverse
                             if (leftThumbVec.Y < 0) //if using thumb stick modulate thrust by pressure
                             {
                                 // Reverse takes the stick's negative Y as is, so the level lies in
@@ -676,10 +676,10 @@ namespace EvolutionFightingForSurvival
                             bugs[i].forwardThrustLevel = 0;
                         }
                         // Turning is decided separately from thrust and overwrites curThrustDir. A
-                        // bug moving forward and turning at once ends with direction code 3 or 4.
+                        // bug moving forward and turning at once ends with Left or Right.
                         if (keystate.IsKeyDown(Keys.Left) | leftThumbVec.X < 0 | rightThumbVec.X < 0 | GamePad.GetState(playerInd).DPad.Left == ButtonState.Pressed)
                         {
-                            bugs[i].curThrustDir = 3; //turn left
+                            bugs[i].curThrustDir = (int)Bug.moveOptions.Left; //turn left
                             if (leftThumbVec.X < 0) //if using thumb stick modulate torque by pressure
                             {
                                 bugs[i].rightTrqLevel = leftThumbVec.X;
@@ -691,7 +691,7 @@ namespace EvolutionFightingForSurvival
                         }
                         else if (keystate.IsKeyDown(Keys.Right) | leftThumbVec.X > 0 | rightThumbVec.X > 0 | GamePad.GetState(playerInd).DPad.Right == ButtonState.Pressed)
                         {
-                            bugs[i].curThrustDir = 4; //turn right
+                            bugs[i].curThrustDir = (int)Bug.moveOptions.Right; //turn right
                             if (leftThumbVec.X > 0) //if using thumb stick modulate torque by pressure
                             {
                                 bugs[i].rightTrqLevel = leftThumbVec.X;
@@ -703,7 +703,7 @@ namespace EvolutionFightingForSurvival
                         }
                         else
                         {
-                            bugs[i].curThrustDir = 5; //stop turn
+                            bugs[i].curThrustDir = (int)Bug.moveOptions.None; //stop turn
                             bugs[i].rightTrqLevel = 0;
                         }
                         firstTimeThrough = false;
