@@ -146,7 +146,7 @@ namespace EvolutionFightingForSurvival
         //appendage is on screen
         private Vector2 deadScreenPos;
         public Vector2 screenMidpt;
-        private float distToMidScreen;
+        private float distToScreenCorner;
         private Vector2 viewportVec;
 
         public bool cyclingAnimation = false; //used for animations that play regardless of movement (e.g. plants)
@@ -330,7 +330,7 @@ namespace EvolutionFightingForSurvival
         {
             //updates growth characteristics based on current percGrown
             attackStrength = new List<float>(10);
-            float thisPercGrowthScale = 0;
+            float fullGrownStrength = 0;
             attackStrengthMaxFullGrown = 0;
             
             // Expects attackStrengthCoef to hold at least numAttackPercVecLists entries; both come
@@ -340,11 +340,11 @@ namespace EvolutionFightingForSurvival
                 float thisAttackStrengthCoef = attackStrengthCoef[i];
                 // Full-grown strength of this contact; the current strength is this value scaled
                 // linearly by percGrown.
-                thisPercGrowthScale = thisAttackStrengthCoef * attackFactor * fullGrownScale.X * fullGrownScale.Y * part2ImageScalar * imageScale;
-                attackStrength.Add(thisPercGrowthScale * percGrown);
-                if (thisPercGrowthScale > attackStrengthMaxFullGrown)
+                fullGrownStrength = thisAttackStrengthCoef * attackFactor * fullGrownScale.X * fullGrownScale.Y * part2ImageScalar * imageScale;
+                attackStrength.Add(fullGrownStrength * percGrown);
+                if (fullGrownStrength > attackStrengthMaxFullGrown)
                 {
-                    attackStrengthMaxFullGrown = thisPercGrowthScale;
+                    attackStrengthMaxFullGrown = fullGrownStrength;
                 }
             }
 
@@ -830,10 +830,10 @@ namespace EvolutionFightingForSurvival
                 foreach (Vector2 curContactCenter in contactCenter)
                 {
                     // Marker scale is chosen so that its height equals the contact diameter.
-                    float thisContactRadius = (contactRadius[contactCenterInd] * 2 / testMarker.Height);
+                    float markerScale = (contactRadius[contactCenterInd] * 2 / testMarker.Height);
 
                     //contact point bubble
-                    spriteBatch.Draw(testMarker, curContactCenter - posAdj, null, testMarkerColor, MathHelper.ToRadians(rotDeg + defRotDeg), testOrigin, thisContactRadius, SpriteEffects.None, 0.001f);
+                    spriteBatch.Draw(testMarker, curContactCenter - posAdj, null, testMarkerColor, MathHelper.ToRadians(rotDeg + defRotDeg), testOrigin, markerScale, SpriteEffects.None, 0.001f);
                     //end contact point bubble
                     if (debugLev == DebugLev.contactAndVal || debugLev == DebugLev.all)
                     {
@@ -899,11 +899,11 @@ namespace EvolutionFightingForSurvival
                         //for graduated pitching of the destroy effects sound effect
                         killPitch = (numDivisions - 5f) / 5f;
 
-                        distToMidScreen = deadScreenPos.Length();
+                        distToScreenCorner = deadScreenPos.Length();
 
                         // Volume rises with divisions, size at death and distance from the screen
                         // origin; it is capped at 1 but not floored.
-                        killVol = Math.Min(numDivisions / 10f * soundLev * percGrownWhenKilled * (distToMidScreen / (viewportVec.X / 2)) * 100, 1);
+                        killVol = Math.Min(numDivisions / 10f * soundLev * percGrownWhenKilled * (distToScreenCorner / (viewportVec.X / 2)) * 100, 1);
 
                         normCrashVel = crashVel;
                         // Normalizing a zero crash velocity gives NaN components.

@@ -157,7 +157,7 @@ namespace EvolutionFightingForSurvival
         public bool dispForChoice=false;
         public bool grownOnce = false;
 
-        GameTime gametime2;
+        GameTime lastGameTime;
         Texture2D arrow;
         public bool exists = true;
         float elapseSec;
@@ -324,7 +324,7 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         public override void Update(GameTime gameTime)
         {
-            gametime2 = gameTime;
+            lastGameTime = gameTime;
             if (!texturesInit)
             {
                 if (familyNum == 0)
@@ -447,18 +447,18 @@ namespace EvolutionFightingForSurvival
             if (rotVelDegPerSec != 0 && appendages.Count>0)
             {
                 float revisedLen;
-                float width;
-                float len;
+                float bodyHeight;
+                float bodyWidth;
                 float revisedRad;
-                float minLen;
-                len = appendages[0].textureWidth * appendages[0].percGrown * appendages[0].fullGrownScale.X;
-                width = appendages[0].textureHeight * appendages[0].fullGrownScale.Y * appendages[0].percGrown;
-                minLen = System.Math.Max(len, width);
-                revisedLen = System.Math.Min(len, width);
+                float longSide;
+                bodyWidth = appendages[0].textureWidth * appendages[0].percGrown * appendages[0].fullGrownScale.X;
+                bodyHeight = appendages[0].textureHeight * appendages[0].fullGrownScale.Y * appendages[0].percGrown;
+                longSide = System.Math.Max(bodyWidth, bodyHeight);
+                revisedLen = System.Math.Min(bodyWidth, bodyHeight);
                 // 3.14 approximates pi here, so the turn rate is converted to radians only
                 // approximately.
                 revisedRad = rotVelDegPerSec * (3.14f / 180f);
-                revisedLen = (minLen - revisedLen + minLen * minLen)/3;
+                revisedLen = (longSide - revisedLen + longSide * longSide)/3;
                 calcRotDragTrq = Math.Abs(0.5f * (appNetDragFullGrown * appendages[0].percGrown) * (nomDragScale * addRotDragScale) * fluidDensity * (revisedLen) * Math.Abs(revisedRad * revisedRad));
                 // stopRotTrq is the torque that would cancel the current spin in exactly one
                 // frame.
@@ -698,7 +698,7 @@ namespace EvolutionFightingForSurvival
             appBodyRelPosVec = getAppPos(app.bodyRelPosVec.Y + sizeIncr, false);
             app.bodyRelPosVec = appBodyRelPosVec;
             
-            bool tempLeftSide = false;
+            bool rightSide = false;
             if (leftSide)
             {
                 app.defRotDeg = -defRot;
@@ -706,7 +706,7 @@ namespace EvolutionFightingForSurvival
             }
             else
             {
-                tempLeftSide = true;
+                rightSide = true;
                 app.defRotDeg = defRot;
             }
             app.yToHeightRatio = yToHeightRatio;
@@ -729,7 +729,7 @@ namespace EvolutionFightingForSurvival
             {
                 app.contactCenter[j] = app.rotatePos(bodyPosVec, rotationDeg, contactRelPosVecs[j]);
             }
-            app.createOrMod(partsChars[app.appOpt], tempLeftSide, ref app.bodyRelPosVec, app.defRotDeg, app.yToHeightRatio, ref app.fullGrownScale, app.drawLevel,false);
+            app.createOrMod(partsChars[app.appOpt], rightSide, ref app.bodyRelPosVec, app.defRotDeg, app.yToHeightRatio, ref app.fullGrownScale, app.drawLevel,false);
         }
         /// <summary>
         /// While the body is under full size and food is above growthFoodFracReq of maxFood, every
@@ -746,12 +746,12 @@ namespace EvolutionFightingForSurvival
                 {
                     if (appendages[i].exists)
                     {
-                        float changeInPerc;
+                        float growthFoodCost;
                         float foodLeft;
                         // Each growth step costs a fixed fraction of maxFood, regardless of the
                         // frame length.
-                        changeInPerc = maxFood * percFoodPerHealStep;
-                        foodLeft = food - changeInPerc;
+                        growthFoodCost = maxFood * percFoodPerHealStep;
+                        foodLeft = food - growthFoodCost;
                         if (appendages[i].percGrown < appendages[0].percGrown || appendages[i].percGrown < 1 || foodLeft / maxFood > growthFoodFracReq)
                         {
                             appendages[i].grow(milliSecs);
@@ -767,10 +767,10 @@ namespace EvolutionFightingForSurvival
                     if (appendages[i].exists)
                     {
 
-                        float changeInPerc;
+                        float growthFoodCost;
                         float foodLeft;
-                        changeInPerc = maxFood * percFoodPerHealStep;
-                        foodLeft = food - changeInPerc;
+                        growthFoodCost = maxFood * percFoodPerHealStep;
+                        foodLeft = food - growthFoodCost;
                         if (appendages[i].percGrown < appendages[0].percGrown *0.95f && foodLeft / maxFood > appHealFoodFracReq)
                         {
                             appendages[i].grow(milliSecs);
@@ -911,7 +911,7 @@ namespace EvolutionFightingForSurvival
             {
                 specBug((int)BugManager.partOpts.spinyKingCrabBody, (int)BugManager.partOpts.snapperWTongue, (int)BugManager.partOpts.stabbingSpike, (int)BugManager.partOpts.stabbingSpike, (int)BugManager.partOpts.turtleFlipper, (int)BugManager.partOpts.stabbingSpike);
             }
-            updatePos(gametime2);
+            updatePos(lastGameTime);
             getBugSpecs();
         }
 
@@ -1336,16 +1336,16 @@ namespace EvolutionFightingForSurvival
 
             Vector2 appSc;
             appSc = new Vector2();
-            float growScale2;
-            float randPlusMinusYod;
+            float appDrawLevel;
+            float randVariationPerc;
             float newAppSc;
             if (appType == (int)BugManager.partTypes.body)
             {
-                growScale2 = 0.9f;
+                appDrawLevel = 0.9f;
             }
             else
             {
-                growScale2 = 0.01f;
+                appDrawLevel = 0.01f;
             }
             if (orgApp == null)
             {
@@ -1358,12 +1358,12 @@ namespace EvolutionFightingForSurvival
             {
                 // Inherited scale is varied by up to ±variationPerc percent and clamped to the
                 // same 0.60–0.90 range. For example, 0.85 + 0.12 clamps to 0.90.
-                randPlusMinusYod = randNum.Next(-variationPerc, variationPerc);
-                newAppSc = orgApp.fullGrownScale.X + randPlusMinusYod / 100;
+                randVariationPerc = randNum.Next(-variationPerc, variationPerc);
+                newAppSc = orgApp.fullGrownScale.X + randVariationPerc / 100;
                 appSc.X = Math.Min(Math.Max(newAppSc, (minAppendPercScale / 100f)), (maxAppendPercStartScale / 100f));
 
-                randPlusMinusYod = randNum.Next(-variationPerc, variationPerc);
-                newAppSc = orgApp.fullGrownScale.Y + randPlusMinusYod / 100;
+                randVariationPerc = randNum.Next(-variationPerc, variationPerc);
+                newAppSc = orgApp.fullGrownScale.Y + randVariationPerc / 100;
                 appSc.Y = Math.Min(Math.Max(newAppSc, (minAppendPercScale / 100f)), (maxAppendPercStartScale / 100f));
             }
 
@@ -1372,11 +1372,11 @@ namespace EvolutionFightingForSurvival
             // appInd is rebuilt in place, so the list length stays the same.
             if (orgApp == null || newGameComp)
             {
-                appendages.Add(new Appendage(partsChars[appOpt], true, appBodyRelPosVec, defRot, yToHeightRatio, appSc, growScale2, bodyPosVec, rotationDeg));
+                appendages.Add(new Appendage(partsChars[appOpt], true, appBodyRelPosVec, defRot, yToHeightRatio, appSc, appDrawLevel, bodyPosVec, rotationDeg));
             }
             else
             {
-                appendages[appInd].createOrMod(partsChars[appOpt], true, ref appBodyRelPosVec, defRot, yToHeightRatio, ref appSc, growScale2, false);
+                appendages[appInd].createOrMod(partsChars[appOpt], true, ref appBodyRelPosVec, defRot, yToHeightRatio, ref appSc, appDrawLevel, false);
             }
             if ((bool)addSym)
             {
@@ -1388,11 +1388,11 @@ namespace EvolutionFightingForSurvival
 
                 if (orgApp == null || newGameComp)
                 {
-                    appendages.Add(new Appendage(partsChars[appOpt], false, appBodyRelPosVec, defRot, yToHeightRatio, appSc, growScale2, bodyPosVec, rotationDeg));
+                    appendages.Add(new Appendage(partsChars[appOpt], false, appBodyRelPosVec, defRot, yToHeightRatio, appSc, appDrawLevel, bodyPosVec, rotationDeg));
                 }
                 else
                 {
-                    appendages[appInd + 1].createOrMod(partsChars[appOpt], true, ref appBodyRelPosVec, defRot, yToHeightRatio, ref appSc, growScale2, false);
+                    appendages[appInd + 1].createOrMod(partsChars[appOpt], true, ref appBodyRelPosVec, defRot, yToHeightRatio, ref appSc, appDrawLevel, false);
                 }
             }
             
@@ -1674,24 +1674,24 @@ namespace EvolutionFightingForSurvival
             
             float bodyHeightRadius = appendages[0].textureHeight * (appendages[0].percGrown * appendages[0].imageScale) * appendages[0].fullGrownScale.Y / 2;
             float bodyWidthRadius = appendages[0].textureWidth * (appendages[0].percGrown * appendages[0].imageScale) * appendages[0].fullGrownScale.X / 2;
-            float totalInformPerc;
+            float insetPerc;
             if (applyInsetPerc)
             {
-                totalInformPerc = appInsetPerc;
+                insetPerc = appInsetPerc;
             }
             else
             {
-                totalInformPerc = 1;
+                insetPerc = 1;
             }
             // Y is negated, so a positive ratio sits at negative screen Y. For example, ratio 0.5
             // on a height radius of 10 gives y = −5.
-            appPos.Y = -yToHeightRatio * bodyHeightRadius* totalInformPerc;
+            appPos.Y = -yToHeightRatio * bodyHeightRadius* insetPerc;
 
             // Continuing that example with a width radius of 20: x = 20·sqrt(1 − 25/100) ≈ 17.3,
             // and xSign chooses the side.
             appPos.X = xSign * (float)(Math.Sqrt(
                     bodyWidthRadius * bodyWidthRadius *
-                    (1 - appPos.Y * appPos.Y / (bodyHeightRadius * bodyHeightRadius)))) * totalInformPerc;
+                    (1 - appPos.Y * appPos.Y / (bodyHeightRadius * bodyHeightRadius)))) * insetPerc;
             
             return appPos;
         }

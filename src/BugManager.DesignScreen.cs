@@ -56,7 +56,7 @@ namespace EvolutionFightingForSurvival
             textDrawPos.Y += 5;
             textDrawPos.Y += txtSize;
             // sum forward thrust for the current bug and the original bug
-            double newTotalAttack=0;
+            double newTotalThrust=0;
             double thrust;
             int numApps = bugs[newBugInd].appendages.Count;
             // Sums forward thrust scaled back to full size by dividing by percGrown. A part with
@@ -66,16 +66,16 @@ namespace EvolutionFightingForSurvival
                 if (bugs[newBugInd].appendages[appInd].exists)
                 {
                     thrust = bugs[newBugInd].appendages[appInd].forwardThrustY/bugs[newBugInd].appendages[appInd].percGrown;
-                    newTotalAttack += thrust;
+                    newTotalThrust += thrust;
                 }
                 
             } 
-            double origTotalAttack=0 ;
+            double origTotalThrust=0 ;
             // This loop uses the new bug's appendage count to index bugs[0], so both bugs must
             // have at least numApps appendages.
             for (int appInd = 0; appInd < numApps; appInd++)
                 if (bugs[0].appendages[appInd].exists) 
-                    origTotalAttack += bugs[0].appendages[appInd].forwardThrustY / bugs[0].appendages[appInd].percGrown;
+                    origTotalThrust += bugs[0].appendages[appInd].forwardThrustY / bugs[0].appendages[appInd].percGrown;
 
             textDrawPos.Y = screenPos.Y - 200;
             string s = "Max Attack";

@@ -24,13 +24,13 @@ namespace EvolutionFightingForSurvival
 
             Vector2 barPos = new Vector2();
             Vector2 barOri = new Vector2();
-            float remainingBarProportion = 0.1f;
+            float fullBarScale = 0.1f;
             // The bar fills to whichever is lower, growth of the first appendage or the food
             // fraction, scaled to the bar's full scale. Example: percGrown 0.8, food 30 of 60
             // gives min(0.8, 0.5) * 0.1 = 0.05.
             float barWidth =
                 Math.Min(bugs[0].appendages[0].percGrown,
-                          bugs[0].food / bugs[0].maxFood) * remainingBarProportion;
+                          bugs[0].food / bugs[0].maxFood) * fullBarScale;
             // The faint background bar is anchored at its bottom centre, and the filled bar at its
             // centre.
             barOri.X = wholeEggTexture.Width / 2f;
@@ -45,11 +45,11 @@ namespace EvolutionFightingForSurvival
             Vector2 barPosWhite = new Vector2();
             // Lifts the filled bar by half the scaled texture height so that, with its centre
             // origin, it lines up vertically with the bottom-anchored background.
-            barPosWhite.Y = barPos.Y - (wholeEggTexture.Height * remainingBarProportion) / 2;
+            barPosWhite.Y = barPos.Y - (wholeEggTexture.Height * fullBarScale) / 2;
             barPosWhite.X = barPos.X;
 
             spriteBatch.Draw(wholeEggTexture, barPos, null, Color.White * 0.2f, 0, barOri,
-                remainingBarProportion, SpriteEffects.None, 0.1f);
+                fullBarScale, SpriteEffects.None, 0.1f);
             spriteBatch.Draw(wholeEggTexture, barPosWhite, null, Color.White, 0, barOriWhite,
                 barWidth, SpriteEffects.None, 0.1f);
 

@@ -19,38 +19,38 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         private void possess()
         {
-            int tempInd;
+            int nextLiveInd;
             //*** Code below handles replacing bug 0.  Reassigns next live bug with the index of 0.
             KeyboardState currentKeyState = Keyboard.GetState();
             GamePadState currentPadState = GamePad.GetState(playerInd);
-            // B acts on release, not on press. The press only sets sWasPressed, so holding the key
+            // B acts on release, not on press. The press only sets bWasPressed, so holding the key
             // switches once instead of once per frame.
             if (currentKeyState.IsKeyDown(Keys.B) | currentPadState.IsButtonDown(Buttons.B)) //first time key is down/pressed
             {
-                sWasPressed = true;
+                bWasPressed = true;
             }
-            else if (sWasPressed & (currentKeyState.IsKeyUp(Keys.B) | currentPadState.IsButtonUp(Buttons.B))) //key was released
+            else if (bWasPressed & (currentKeyState.IsKeyUp(Keys.B) | currentPadState.IsButtonUp(Buttons.B))) //key was released
             {
-                sWasPressed = false; 
+                bWasPressed = false; 
                 if (lastGoodInd + 1 > bugCount)
                 {
                     // Restarts lastGoodInd at 0 once it would pass bugCount.
                     lastGoodInd = 0; //reinitialize this to prevent overflow of variable
                 }
-                tempInd = findNextLiveInd();
+                nextLiveInd = findNextLiveInd();
                 // With no live family member, index 0 is used, and the swap below exchanges
                 // bugs[0] with itself.
-                if (tempInd == -1)
+                if (nextLiveInd == -1)
                 {
-                    tempInd = 0; //just hang around near viewport pan if no 'good' bug otherwise move on
+                    nextLiveInd = 0; //just hang around near viewport pan if no 'good' bug otherwise move on
                 }
-                if (tempInd != -1)
+                if (nextLiveInd != -1)
                 {
-                    lastGoodInd = tempInd;
+                    lastGoodInd = nextLiveInd;
                     Bug tempBug;
                     tempBug = bugs[0];
-                    bugs[0] = bugs[tempInd];
-                    bugs[tempInd] = tempBug;
+                    bugs[0] = bugs[nextLiveInd];
+                    bugs[nextLiveInd] = tempBug;
                     keyStillDown = true;
                     playerWasAlive = true;
                 }
@@ -60,13 +60,13 @@ namespace EvolutionFightingForSurvival
             // over.
             if (!bugs[0].alive)
             {
-                tempInd = findNextLiveInd();
-                if (tempInd != -1)
+                nextLiveInd = findNextLiveInd();
+                if (nextLiveInd != -1)
                 {
                     Bug tempBug;
                     tempBug = bugs[0];
-                    bugs[0] = bugs[tempInd];
-                    bugs[tempInd] = tempBug;
+                    bugs[0] = bugs[nextLiveInd];
+                    bugs[nextLiveInd] = tempBug;
                     // Re-centres the view offset on the newly possessed bug so the camera jumps to
                     // it.
                     posAdj = bugs[0].bodyPosVec - vpAdj; 
@@ -82,27 +82,27 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         private int findNextLiveInd()
         {
-            int tempInd = -1;
+            int foundInd = -1;
             bool notFound = true;
-            int numBugSearched = lastPossesedInd;
+            int searchInd = lastPossesedInd;
             // The loop runs at most bugCount - 1 times, which covers each non-player slot once
             // before giving up.
             for (int i = 1; notFound & i < bugCount; i++)
             {
-                numBugSearched++;
+                searchInd++;
                 // Wraps to 1, not 0, so the search stays out of the player slot.
-                if (numBugSearched > bugCount -1)
+                if (searchInd > bugCount -1)
                 {
-                    numBugSearched = 1;
+                    searchInd = 1;
                 }
-                if (bugs[numBugSearched].familyNum == 0 & bugs[numBugSearched].alive & bugs[numBugSearched].exists)
+                if (bugs[searchInd].familyNum == 0 & bugs[searchInd].alive & bugs[searchInd].exists)
                 {
-                    tempInd = numBugSearched;
+                    foundInd = searchInd;
                     notFound = false;
-                    lastPossesedInd = numBugSearched;
+                    lastPossesedInd = searchInd;
                 }
             }
-            return tempInd;
+            return foundInd;
         }
         private bool isMyFamAlive(Bug thisBug)
         //function for linq to detect player's bug family- all alive
@@ -241,15 +241,15 @@ namespace EvolutionFightingForSurvival
                         // For example, a cloneFoodFrac of 0.4 and a maxFood of 500 move 200 food.
                         // Because the parent held more than maxFood, it keeps over 60% of its
                         // maximum.
-                        float tempFood = reproductFrac * bugs[reproduceInd].maxFood;
+                        float babyFood = reproductFrac * bugs[reproduceInd].maxFood;
                         // Babies start at 30% grown and cannot reproduce until percGrown reaches
                         // 1.
                         bugs[babyBugInd].appendages[0].percGrown = 0.3f;
                         bugs[babyBugInd].exists = true;
                         bugs[babyBugInd].appendages[0].exists = true;
 
-                        bugs[babyBugInd].food = tempFood;
-                        bugs[reproduceInd].food = bugs[reproduceInd].food - tempFood;
+                        bugs[babyBugInd].food = babyFood;
+                        bugs[reproduceInd].food = bugs[reproduceInd].food - babyFood;
 
                         bugs[babyBugInd].maxFood = bugs[reproduceInd].maxFood;
                         bugs[babyBugInd].bodyVel = Vector2.Zero;
@@ -375,7 +375,7 @@ namespace EvolutionFightingForSurvival
                                     {
                                         //collision stuff
                                         int contactPointInd = 0;
-                                        float closeSide;
+                                        float outlineHalfWidth;
                                         foreach (Vector2 contactCenter in bugs[thisBugInd].appendages[j].contactCenter)                                       
                                         {
                                             relPos = contactCenter - bugs[i].bodyPosVec;
@@ -390,11 +390,11 @@ namespace EvolutionFightingForSurvival
                                             // Half-width of the target's body outline at the
                                             // contact point's Y offset. The contact counts as a
                                             // body hit when its X offset is inside this.
-                                            closeSide = (float)Math.Sqrt(
+                                            outlineHalfWidth = (float)Math.Sqrt(
                                                 (bugs[i].widthRadius * bugs[i].widthRadius) * 
                                                 (1 - appCheckPos.Y * appCheckPos.Y / (bugs[i].heightRadius * bugs[i].heightRadius)));
                                             //should work for eyes too even though not circular because in body reference frame
-                                            if (Math.Abs(appCheckPos.X) < closeSide)
+                                            if (Math.Abs(appCheckPos.X) < outlineHalfWidth)
                                             {
                                                 if (bugs[thisBugInd].appendages[j].eatMeatRateCoef > 0 |
                                                     bugs[thisBugInd].appendages[j].appType == (int)partTypes.mouth)
@@ -419,7 +419,7 @@ namespace EvolutionFightingForSurvival
                                                     // collision force.
                                                     crashVel = ((bugs[thisBugInd].appendages[j].prevContactCenter[contactPointInd] - 
                                                         bugs[thisBugInd].appendages[j].contactCenter[contactPointInd]) - bugs[i].bodyVel) / 10000; //delat x over delta t
-                                                    collisionOverlapDist = closeSide - Math.Abs(appCheckPos.X); 
+                                                    collisionOverlapDist = outlineHalfWidth - Math.Abs(appCheckPos.X); 
                                                     collisionDirVec = relPos;
                                                     thisContactCenter = contactCenter;
                                                     thatContactCenter = bugs[i].bodyPosVec;

@@ -284,7 +284,7 @@ namespace EvolutionFightingForSurvival
         public SoundEffect destroySoundEffect;
         private int soundStartFrameInd;
         private Texture2D thisAppTexture;
-        private bool sWasPressed;
+        private bool bWasPressed;
         private bool idOffKeyPressed;
         private bool idOffKeyReleased;
         private float helpStringWidth;

@@ -159,13 +159,13 @@ namespace EvolutionFightingForSurvival
 
                 attackRadius.Add(AttackRadius[j]);
 
-                Vector2[] temp = AttackRelPos[j];
+                Vector2[] givenVecs = AttackRelPos[j];
 
-                List<Vector2> temp2 = new List<Vector2>(20);
+                List<Vector2> paddedVecs = new List<Vector2>(20);
 
                 // This is overwritten on every outer pass, so after the loop it holds the vector
                 // count of the last set read, not a per-set count.
-                numAttackVecs = temp.Length;
+                numAttackVecs = givenVecs.Length;
 
                 int m = 0;
 
@@ -173,13 +173,13 @@ namespace EvolutionFightingForSurvival
                 // 3-vector set fills indexes 3 to 19 with its third vector.
                 for (int n = 0; n < maxNumAttackVecs; n++ )
                 {
-                    temp2.Add(temp[m]);
+                    paddedVecs.Add(givenVecs[m]);
 
                     if (n < numAttackVecs - 1)
                         m++;
                 }
 
-                attackRelPos.Add(temp2);
+                attackRelPos.Add(paddedVecs);
      
                 // numAttackRelPos starts at 1 and goes up only when j moves on, so it ends as
                 // min(AttackRelPos.Count, 5). Example: 2 sets give 2 and 9 sets give 5.

@@ -247,7 +247,7 @@ namespace EvolutionFightingForSurvival
 
             // This flag is true for any downward input: the Down key, the D-pad, or either stick.
             // It moves the highlight down.
-            bool enterPressed = keyState.IsKeyDown(Keys.Down) || gamePadState.IsButtonDown(Buttons.DPadDown) || gamePadState.IsButtonDown(Buttons.RightThumbstickDown) || gamePadState.IsButtonDown(Buttons.LeftThumbstickDown);
+            bool downPressed = keyState.IsKeyDown(Keys.Down) || gamePadState.IsButtonDown(Buttons.DPadDown) || gamePadState.IsButtonDown(Buttons.RightThumbstickDown) || gamePadState.IsButtonDown(Buttons.LeftThumbstickDown);
             bool upPressed = keyState.IsKeyDown(Keys.Up) || gamePadState.IsButtonDown(Buttons.DPadUp) || gamePadState.IsButtonDown(Buttons.RightThumbstickUp) || gamePadState.IsButtonDown(Buttons.LeftThumbstickUp);
 
             // Holding B records it as the last key pressed. On release this only marks the key as
@@ -263,12 +263,12 @@ namespace EvolutionFightingForSurvival
                 lastKeyReleased = true;
                 lastKeyPressed = Keys.None;
             }
-            else if (enterPressed)
+            else if (downPressed)
             {
                 lastKeyPressed = Keys.Down;
                 lastKeyReleased = false;
             }
-            else if ((lastKeyPressed == Keys.Down) && !enterPressed && !lastKeyReleased)
+            else if ((lastKeyPressed == Keys.Down) && !downPressed && !lastKeyReleased)
             {
                 lastKeyReleased = true;
                 clickSound.Play();
