@@ -427,7 +427,7 @@ namespace EvolutionFightingForSurvival
         /// </summary>
         public void updatePos(GameTime gameTime)
         {
-            elapseSec = gameTime.ElapsedGameTime.Milliseconds / 1000f;;
+            elapseSec = gameTime.ElapsedGameTime.Milliseconds / 1000f;
 
             radians = MathHelper.ToRadians(rotationDeg);
             Matrix mat = Matrix.CreateRotationZ(radians);

@@ -573,7 +573,7 @@ namespace EvolutionFightingForSurvival
 
                 // updateInd cycles through 0 .. bugCount - 1, one bug per frame, wrapping back to
                 // 0.
-                updateInd += 1; ;
+                updateInd += 1;
                 if (updateInd > bugCount - 1) { updateInd = 0; }
 
                 // One-time setup that needs the loaded font and the live viewport, which are not
