@@ -114,17 +114,21 @@ namespace GameTests
 
         /// <summary>
         /// Sets up what a minute of feeding leads to: the parent full grown with surplus food, and
-        /// a rival starved away to free a slot. Returns the baby born into that slot.
+        /// a rival starved away to free a slot. The grace time starts again, so no fight kills the
+        /// parent or frees another slot meanwhile. Returns the baby, born into the first free slot
+        /// after the player's: the freed one, or an earlier one where a creature died in play.
         /// </summary>
         public Bug GiveBirth(Bug parent)
         {
+            Bugs.cumInvMilSecs = 0;
             Bug freed = Bugs.bugs.Last(bug => bug.exists && bug.familyNum != 0 && !bug.isPlant);
             Starve(() => new[] { freed }, () => !freed.exists);
+            Bug slot = Bugs.bugs.Skip(1).First(bug => !bug.exists);
             parent.appendages[0].percGrown = 1;
             parent.food = parent.maxFood * 2;
             Frames(2);
-            Assert.True(freed.exists);
-            return freed;
+            Assert.True(slot.exists);
+            return slot;
         }
 
         public int Level => (int)Private(Bugs, "level");
